@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Moves the object by the device tilt every frame, with z reversed.
+/// </summary>
+public class accelerometet : MonoBehaviour
+{
+	private void Update()
+	{
+		base.transform.Translate(Input.acceleration.x, 0f, -Input.acceleration.z);
+	}
+}

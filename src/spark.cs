@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class spark : MonoBehaviour {
+	
+	// Use this for initialization
+	GameObject parent;	
+	int n;
+	
+	void Start () {
+		parent = GameObject.Find("truck");
+		// Children of "truck" are counted once here, so ones added later are not included.
+		n = parent.transform.childCount;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnCollisionEnter (Collision col)
+	{
+		for(int i=0; i < n; i++ )
+		{
+			
+		}
+	}
+}
