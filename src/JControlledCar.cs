@@ -94,6 +94,7 @@ public class JControlledCar:JCar
     public float shiftUpRPM = 27000;
     Vector3 pausePos = new Vector3(0.21f, 0.3f, 1);
     private int ctrlf=0;
+    private bool showbtnsBeforePause;
     private GUIStyle startBtnStyle;
     Texture2D startBtnTex;
     void Awake()
@@ -128,10 +129,9 @@ public class JControlledCar:JCar
         spotLightTexture = GameObject.Find("sportlight").GetComponent<GUITexture>();
 
         // check whcih level to play and initialize
-        levelname = "LEVEL3";
+        levelname = Application.loadedLevelName;
         // Substring(5) drops the five-character LEVEL prefix, so LEVEL3 gives 3, and int.Parse
-        // throws if the rest is not a number. Update reassigns levelname later but never parses it
-        // again.
+        // throws if the rest is not a number.
         string levelString = levelname.Substring(5);
         currentlevel = int.Parse(levelString);
        
@@ -254,6 +254,7 @@ public class JControlledCar:JCar
 
         driver = GameObject.Find("Driverposition");
         drivepos = driver.transform.position;
+        driverrotation = driver.transform.rotation;
         levelname = Application.loadedLevelName;
         if (currentlevel == 3 || currentlevel == 7 || currentlevel == 10)
         {
@@ -826,16 +827,29 @@ public class JControlledCar:JCar
             destinaion3 = false;
         }
     }
+    void TransformToControlObj()
+    {
+        newsmoothfollow.SkipIt();
+        skip.gameObject.SetActive(false);
+    }
     void PauseStuff()
     {
         rearcamera.gameObject.SetActive(false);
         camborder.gameObject.SetActive(false);
         pausebg.gameObject.SetActive(true);
+        showbtnsBeforePause = newsmoothfollow.showbtns;
         // A timeScale of 0 also stalls the WaitForSeconds coroutines above until play resumes.
         Time.timeScale = 0;
         if (AudioListener.volume != 0)
             AudioListener.volume = 0;
         newsmoothfollow.showbtns = false;
+    }
+    void ResumeStuff()
+    {
+        pausebg.gameObject.SetActive(false);
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
+        newsmoothfollow.showbtns = showbtnsBeforePause;
     }
     //Hnadle the functions on mouse press
     void MovementControl(Vector2 position)
@@ -847,6 +861,13 @@ public class JControlledCar:JCar
             newsmoothfollow.SkipIt();
             skip.gameObject.SetActive(false);
         }
+        if (pausebg.gameObject.activeInHierarchy)
+        {
+            if (pausebg.GetScreenRect().Contains(position))
+                ResumeStuff();
+        }
+        else if (pausesymbol.GetScreenRect().Contains(position))
+            PauseStuff();
 
         if (currentlevel == 1)
             if (HelpPop.guiTexture.GetScreenRect().Contains(position))

@@ -59,8 +59,9 @@ public class multi : MonoBehaviour
 					rotating = true;
 				}
 			}
-			else if (touch.phase == TouchPhase.Began && rotating == true)
+			else if (touch.phase == TouchPhase.Moved && rotating == true)
 			{
+				guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
 				Vector2 d = guiMouse - pivot;
 				angle = (Mathf.Atan2(d.y, d.x) - initialMouseAngle) * Mathf.Rad2Deg;            
 			}

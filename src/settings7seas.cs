@@ -31,10 +31,10 @@ public class settings7seas : MonoBehaviour
 	public GUITexture clickTexture;
 	public static int showedtimes;
 	/// <summary>
-	/// Holds "Tilt", "arrows", "steering2d" or "Null"; any other value, including null, leaves the
-	/// Start highlight on steering2d.
+	/// Holds "Tilt", "arrows", "steering2d" (the default) or "Null"; any other value leaves the Start
+	/// highlight on steering2d.
 	/// </summary>
-	public static string controltype;
+	public static string controltype = "steering2d";
 	private void Start()
 	{
 		this.Call7seasGoogleAd("B", "Hide");

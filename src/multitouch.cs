@@ -2,11 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Polls on-screen buttons and arrow keys each frame into static flags accelG, deAccelG and gearG.
+/// Its object, controls, holds the driving controls; it stays hidden until JControlledCar shows it.
 /// </summary>
-public class multitouch1 : MonoBehaviour
+public class multitouch : MonoBehaviour
 {
 
     public static bool accelG = false, deAccelG = false, gearG = false;
+    public static GameObject controls;
     public GUITexture Gbrake, GDrivee, Ggear;
     public bool DriveBackwards, Drive;
     int BTouchCount;
@@ -52,6 +54,12 @@ public class multitouch1 : MonoBehaviour
             steertouch = true;
         }
 
+    }
+
+    void Awake()
+    {
+        controls = gameObject;
+        controls.SetActive(false);
     }
 
     void Start()

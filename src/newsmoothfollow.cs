@@ -2,18 +2,20 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Chase camera that eases toward a point offset from the player. It also draws an on-screen clock
-/// in OnGUI.
+/// Chase camera that eases toward a point offset from the player, or sits in the driver's seat, as
+/// JControlledCar.camview chooses. It also draws an on-screen clock in OnGUI, holds showbtns (false
+/// while a level starts) and shows or hides the camera button.
 /// </summary>
-public class smooth : MonoBehaviour {
+public class newsmoothfollow : MonoBehaviour {
 	public static bool isnotReset = true;
+	public static bool showbtns;
+	private GameObject cameraBtn;
 	public Transform player;
 	public Vector3 relCameraPos;
 	private float relCameraPosMag;
 	Vector3 newPos;
 	public float smooth1 = 6f;
 
-	private int camviewvalue;
 	private Vector3 camview1;
 	private Vector3 driverposition;
 	private Quaternion driverot;
@@ -27,7 +29,9 @@ public class smooth : MonoBehaviour {
 	public Font myFont;
 
 	void Start () {
-		camviewvalue = 1;
+		showbtns = false;
+		cameraBtn = Instantiate (Resources.Load ("cameraBtn")) as GameObject;
+		cameraBtn.guiTexture.pixelInset = new Rect (0, 0, Screen.width * (80 / 1280f), Screen.height * (80 / 800f));
 		// For the first 5 s smooth1 is 1.2 instead of 6, so the camera catches up slowly after the
 		// scene starts.
 		StartCoroutine (wait (5f));
@@ -38,10 +42,19 @@ public class smooth : MonoBehaviour {
 		yield return new WaitForSeconds (sec);
 		smooth1 = 6f;
 		}
+	public static void SkipIt(){
+		showbtns = true;
+	}
+	void ActiveControls(){
+		cameraBtn.SetActive (true);
+	}
+	void DeActiveControls(){
+		cameraBtn.SetActive (false);
+	}
 	void FixedUpdate () {
 		driverposition = JControlledCar.drivepos;
 		driverot = JControlledCar.driverrotation;
-		if (camviewvalue == 1) {
+		if (JControlledCar.camview == 1) {
 			camview1 = new Vector3 (5f,16f, 45f);
 			// The offset itself drifts toward the view's offset at 1% per 0.02 s step, so
 			// switching views blends over several seconds.
@@ -50,7 +63,7 @@ public class smooth : MonoBehaviour {
 			// the remaining gap per step with smooth1 at 6, or 2.4% with smooth1 at 1.2.
 			transform.position = Vector3.Lerp (transform.position, newPos, smooth1 * Time.deltaTime);
 			SmoothLookAt ();
-		} else if (camviewvalue == 2) {
+		} else if (JControlledCar.camview == 2) {
 			camview1 = new Vector3 (5f,32f, 45f);
 			relCameraPos = Vector3.Lerp (relCameraPos, camview1, 0.5f * Time.deltaTime);
 			transform.position = Vector3.Lerp (transform.position, newPos, smooth1 * Time.deltaTime);

@@ -1,0 +1,85 @@
+// Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: the owner object, Unity 4's
+// shortcuts, SendMessage, coroutines (StartCoroutine runs to the first yield at once) and Invoke.
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject go;
+		public GameObject gameObject { get { return go; } }
+		public Transform transform { get { return go.transform; } }
+		public override string name { get { return go.name; } set { go.name = value; } }
+		public string tag { get { return go.tag; } set { go.tag = value; } }
+
+		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return go.GetComponent(type); }
+		public Component GetComponent(string type) { return go.GetComponent(type); }
+		public T[] GetComponents<T>() where T : class { return go.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
+		public void SendMessage(string methodName) { go.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
+		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
+		public bool CompareTag(string t) { return go.tag == t; }
+
+		public GUITexture guiTexture { get { return go.guiTexture; } }
+		public GUIText guiText { get { return go.guiText; } }
+		public Camera camera { get { return go.camera; } }
+		public Rigidbody rigidbody { get { return go.rigidbody; } }
+		public Renderer renderer { get { return go.renderer; } }
+		public AudioSource audio { get { return go.audio; } }
+		public Collider collider { get { return go.collider; } }
+	}
+
+	public class Behaviour : Component
+	{
+		bool _enabled = true;
+		internal bool awoken, started;
+		public bool enabled
+		{
+			get { return _enabled; }
+			set
+			{
+				if (_enabled == value) return;
+				_enabled = value;
+				if (value && awoken && go.activeInHierarchy) Engine.Call(this, "OnEnable", null);
+				else if (!value && awoken && go.activeInHierarchy) Engine.Call(this, "OnDisable", null);
+			}
+		}
+		public bool isActiveAndEnabled { get { return _enabled && go.activeInHierarchy; } }
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		public static void print(object message) { Debug.Log(message); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, (IEnumerator)Engine.Invoke(this, methodName, null)); }
+		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
+		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
+		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
+		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
+	}
+
+	public class YieldInstruction { }
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal IEnumerator routine;
+		internal string method;
+		internal bool done;
+		internal float waitUntil;
+		internal Coroutine waitFor;
+	}
+}

@@ -1,0 +1,180 @@
+// Stand-in for UnityEngine's GUI and rendering types: GUITexture / GUIText (GetScreenRect as Unity
+// computes it from the viewport position, localScale and pixelInset), GUI (Button is true on a press
+// inside its rect; drawing draws nothing), Camera (Camera.main, perspective ScreenPointToRay),
+// Renderer, Material, Shader, Texture2D and Font. Nothing is rendered.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public int width = 1, height = 1;
+	}
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+	public class Font : Object { }
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+	public class Material : Object
+	{
+		public Shader shader;
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
+		public Color color = Color.white;
+		public Material() { }
+		public Material(Shader shader) { this.shader = shader; }
+	}
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material _material;
+		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+		public Material sharedMaterial { get { return material; } set { material = value; } }
+		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+	}
+	public class MeshRenderer : Renderer { }
+
+	public class GUIElement : Behaviour
+	{
+		public Rect GetScreenRect() { return GetScreenRect(null); }
+		public virtual Rect GetScreenRect(Camera camera) { return new Rect(); }
+		public bool HitTest(Vector3 screenPosition) { return GetScreenRect().Contains(screenPosition); }
+	}
+	public class GUITexture : GUIElement
+	{
+		public Texture texture;
+		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+		public Rect pixelInset;
+		/// <summary>Position is a viewport point, localScale a share of the screen centred on it, and pixelInset is added in pixels.</summary>
+		public override Rect GetScreenRect(Camera camera)
+		{
+			Vector3 p = transform.position, s = transform.localScale;
+			float w = Screen.width, h = Screen.height;
+			return new Rect(p.x * w - s.x * w * 0.5f + pixelInset.x, p.y * h - s.y * h * 0.5f + pixelInset.y,
+				s.x * w + pixelInset.width, s.y * h + pixelInset.height);
+		}
+	}
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public class GUIText : GUIElement
+	{
+		public string text = "";
+		public int fontSize;
+		public Font font;
+		public Color color = Color.white;
+		public Vector2 pixelOffset;
+		public TextAnchor anchor;
+		public FontStyle fontStyle;
+		Material _material;
+		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+	}
+
+	public class GUIStyleState
+	{
+		public Color textColor = Color.black;
+		public Texture2D background;
+	}
+	public class GUIContent
+	{
+		public string text;
+		public Texture image;
+		public GUIContent(string text) { this.text = text; }
+		public GUIContent(Texture image) { this.image = image; }
+	}
+	public class GUIStyle
+	{
+		public Font font;
+		public int fontSize;
+		public FontStyle fontStyle;
+		public TextAnchor alignment;
+		public bool wordWrap;
+		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
+		public RectOffset padding = new RectOffset(), margin = new RectOffset(), border = new RectOffset();
+		public GUIStyle() { }
+		public GUIStyle(GUIStyle other) { font = other.font; fontSize = other.fontSize; alignment = other.alignment; }
+	}
+	public class GUISkin : Object
+	{
+		public GUIStyle button = new GUIStyle(), label = new GUIStyle(), box = new GUIStyle();
+	}
+
+	/// <summary>Immediate-mode GUI: draws nothing; a Button reports a press that starts inside it this frame.</summary>
+	public static class GUI
+	{
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static Color color = Color.white;
+		public static int depth;
+		public static GUISkin skin = new GUISkin();
+		internal static void BeginFrame() { matrix = Matrix4x4.identity; }
+		static bool Pressed(Rect r)
+		{
+			if (!Input.GetMouseButtonDown(0)) return false;
+			Vector3 m = Input.mousePosition;
+			return r.Contains(new Vector2(m.x, Screen.height - m.y));
+		}
+		public static bool Button(Rect position, string text) { return Pressed(position); }
+		public static bool Button(Rect position, Texture image) { return Pressed(position); }
+		public static bool Button(Rect position, GUIContent content) { return Pressed(position); }
+		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(position); }
+		public static bool Button(Rect position, Texture image, GUIStyle style) { return Pressed(position); }
+		public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Pressed(position); }
+		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text, GUIStyle style) { }
+		public static void Label(Rect position, Texture image) { }
+		public static void Box(Rect position, string text) { }
+		public static void Box(Rect position, string text, GUIStyle style) { }
+		public static void DrawTexture(Rect position, Texture image) { }
+	}
+	public static class GUIUtility
+	{
+		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) { }
+		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivotPoint) { }
+	}
+
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60;
+		public float nearClipPlane = 0.3f, farClipPlane = 1000;
+		public float depth;
+		public bool orthographic;
+		public Color backgroundColor;
+		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		/// <summary>The enabled camera on an active object tagged MainCamera.</summary>
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in Engine.SceneObjects())
+					if (go.tag == "MainCamera" && go.activeInHierarchy)
+						foreach (Camera c in go.GetComponents<Camera>()) if (c.enabled) return c;
+				return null;
+			}
+		}
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float nx = 2 * position.x / Screen.width - 1, ny = 2 * position.y / Screen.height - 1;
+			Vector3 d = transform.forward + transform.right * (nx * t * aspect) + transform.up * (ny * t);
+			return new Ray(transform.position, d);
+		}
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 l = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			return new Vector3((l.x / (l.z * t * aspect) + 1) * 0.5f * Screen.width, (l.y / (l.z * t) + 1) * 0.5f * Screen.height, l.z);
+		}
+	}
+	public enum LightType { Spot, Directional, Point }
+	public class Light : Behaviour
+	{
+		public float intensity = 1, range = 10;
+		public Color color = Color.white;
+		public LightType type = LightType.Point;
+	}
+}

@@ -1,0 +1,245 @@
+// Stand-in for UnityEngine's physics. Rigidbody integrates velocity, forces and drag once a frame;
+// gravity is not applied, since the engine detects no contacts and the ground can't hold a body up.
+// A WheelCollider's motor torque pushes its body along the wheel, its brake torque slows it, its
+// steer angle turns the body (a bicycle model over the wheelbase) and its rpm follows the body's
+// speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box and sphere colliders.
+// The host sends OnCollisionEnter / OnTrigger... messages itself (Host), as the engine would.
+// NavMeshAgent walks straight to its destination.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+
+	public struct Ray
+	{
+		public Vector3 origin, direction;
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+	}
+	public struct RaycastHit
+	{
+		public Vector3 point, normal;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider ? collider.transform : null; } }
+		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
+	}
+	public struct ContactPoint
+	{
+		public Vector3 point, normal;
+		public Collider thisCollider, otherCollider;
+	}
+	public class Collision
+	{
+		public GameObject gameObject;
+		public Collider collider;
+		public ContactPoint[] contacts = new ContactPoint[0];
+		public Vector3 relativeVelocity;
+		public Transform transform { get { return gameObject.transform; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public Rigidbody attachedRigidbody
+		{
+			get { for (Transform t = transform; !ReferenceEquals(t, null); t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
+		}
+		/// <summary>Distance along the ray to this collider, or -1.</summary>
+		internal virtual float Intersect(Ray ray, out Vector3 normal) { normal = Vector3.zero; return -1; }
+	}
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero, size = Vector3.one;
+		internal override float Intersect(Ray ray, out Vector3 normal)
+		{
+			normal = Vector3.zero;
+			Vector3 o = transform.InverseTransformPoint(ray.origin), d = transform.InverseTransformPoint(ray.origin + ray.direction) - o;
+			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
+			int axis = -1;
+			for (int i = 0; i < 3; i++)
+			{
+				float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
+				if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo || o[i] > hi) return -1; continue; }
+				float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
+				if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
+				if (t1 > tmin) { tmin = t1; axis = i; }
+				tmax = Math.Min(tmax, t2);
+				if (tmin > tmax) return -1;
+			}
+			// a ray that starts inside a collider doesn't hit it, as in Unity
+			if (tmin < 0) return -1;
+			if (axis >= 0) { Vector3 n = Vector3.zero; n[axis] = -Math.Sign(d[axis]); normal = transform.TransformDirection(n).normalized; }
+			return tmin;
+		}
+	}
+	public class SphereCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+		internal override float Intersect(Ray ray, out Vector3 normal)
+		{
+			Vector3 c = transform.TransformPoint(center), oc = ray.origin - c;
+			float r = radius * Math.Max(Math.Abs(transform.lossyScale.x), Math.Max(Math.Abs(transform.lossyScale.y), Math.Abs(transform.lossyScale.z)));
+			float b = Vector3.Dot(oc, ray.direction), q = oc.sqrMagnitude - r * r, disc = b * b - q;
+			normal = Vector3.zero;
+			if (disc < 0) return -1;
+			float t = -b - (float)Math.Sqrt(disc);
+			if (t < 0) return -1;
+			normal = (ray.GetPoint(t) - c).normalized;
+			return t;
+		}
+	}
+	public class MeshCollider : Collider { }
+
+	public class WheelCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+		public float suspensionDistance = 0.1f;
+		public float mass = 1;
+		public float motorTorque, brakeTorque, steerAngle;
+		public float rpm { get; internal set; }
+		public bool isGrounded { get { return true; } }
+		internal Vector3 Forward() { return transform.rotation * Quaternion.Euler(0, steerAngle, 0) * Vector3.forward; }
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity, angularVelocity;
+		public float mass = 1, drag, angularDrag = 0.05f;
+		public bool isKinematic, useGravity = true, freezeRotation;
+		public Vector3 centerOfMass;
+		Vector3 force;
+		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+		public void AddForce(Vector3 f, ForceMode mode)
+		{
+			switch (mode)
+			{
+				case ForceMode.Force: force += f; break;
+				case ForceMode.Acceleration: force += f * mass; break;
+				case ForceMode.Impulse: velocity += f / mass; break;
+				default: velocity += f; break;
+			}
+		}
+		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
+		public void MovePosition(Vector3 p) { transform.position = p; }
+		public void MoveRotation(Quaternion r) { transform.rotation = r; }
+
+		internal void Step(float dt)
+		{
+			List<WheelCollider> wheels = new List<WheelCollider>();
+			foreach (WheelCollider w in Physics.All<WheelCollider>()) if (w.enabled && w.attachedRigidbody == this) wheels.Add(w);
+			if (isKinematic || dt <= 0) { force = Vector3.zero; foreach (WheelCollider w in wheels) w.rpm = 0; return; }
+			Vector3 push = force;
+			float brake = 0;
+			foreach (WheelCollider w in wheels)
+			{
+				push += w.Forward() * (w.motorTorque / Math.Max(w.radius, 0.01f));
+				brake += Math.Abs(w.brakeTorque) / Math.Max(w.radius, 0.01f);
+			}
+			velocity += push / mass * dt;
+			if (brake > 0)
+			{
+				float speed = velocity.magnitude, slow = brake / mass * dt;
+				velocity = speed <= slow ? Vector3.zero : velocity * ((speed - slow) / speed);
+			}
+			velocity *= Mathf.Clamp01(1 - drag * dt);
+			angularVelocity *= Mathf.Clamp01(1 - angularDrag * dt);
+			Vector3 fwd = transform.forward;
+			float along = Vector3.Dot(velocity, fwd);
+			if (wheels.Count > 0)
+			{
+				// turn by the steered wheels over the wheelbase, and keep no sideways speed
+				float steer = 0, zmin = 0, zmax = 0; int steered = 0;
+				foreach (WheelCollider w in wheels)
+				{
+					float z = transform.InverseTransformPoint(w.transform.position).z;
+					zmin = Math.Min(zmin, z); zmax = Math.Max(zmax, z);
+					if (w.steerAngle != 0) { steer += w.steerAngle; steered++; }
+				}
+				float wheelbase = zmax - zmin > 0.1f ? zmax - zmin : 2;
+				if (steered > 0)
+				{
+					float yaw = along * (float)Math.Tan(steer / steered * Mathf.Deg2Rad) / wheelbase * dt * Mathf.Rad2Deg;
+					transform.rotation = Quaternion.AngleAxis(yaw, Vector3.up) * transform.rotation;
+					fwd = transform.forward;
+				}
+				velocity = fwd * along + Vector3.up * velocity.y;
+			}
+			transform.position += velocity * dt;
+			if (angularVelocity.sqrMagnitude > 0 && !freezeRotation)
+				transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
+			foreach (WheelCollider w in wheels) w.rpm = Vector3.Dot(velocity, w.Forward()) / (2 * Mathf.PI * w.radius) * 60;
+			force = Vector3.zero;
+		}
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		internal static List<T> All<T>() where T : Component
+		{
+			List<T> l = new List<T>();
+			foreach (GameObject go in Engine.SceneObjects())
+				if (go.activeInHierarchy) foreach (T c in go.GetComponents<T>()) l.Add(c);
+			return l;
+		}
+		internal static void Step(float dt)
+		{
+			foreach (Rigidbody r in All<Rigidbody>()) r.Step(dt);
+			foreach (NavMeshAgent a in All<NavMeshAgent>()) if (a.enabled) a.Step(dt);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, float.PositiveInfinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
+		public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h); }
+		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, float.PositiveInfinity); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Raycast(origin, direction, out h, maxDistance); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, float.PositiveInfinity); }
+		/// <summary>The nearest enabled collider of an active object within maxDistance.</summary>
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit();
+			Ray ray = new Ray(origin, direction);
+			float best = float.PositiveInfinity;
+			foreach (Collider c in All<Collider>())
+			{
+				if (!c.enabled) continue;
+				Vector3 n;
+				float t = c.Intersect(ray, out n);
+				if (t >= 0 && t <= maxDistance && t < best)
+				{
+					best = t;
+					hitInfo = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = n };
+				}
+			}
+			return hitInfo.collider != null;
+		}
+	}
+
+	public class NavMeshAgent : Behaviour
+	{
+		public float speed = 3.5f, stoppingDistance;
+		public bool updateRotation = true, updatePosition = true, isStopped;
+		Vector3? target;
+		public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
+		public bool SetDestination(Vector3 target) { this.target = target; return true; }
+		public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
+		public bool hasPath { get { return target.HasValue; } }
+		public void Stop() { isStopped = true; }
+		public void Resume() { isStopped = false; }
+		internal void Step(float dt)
+		{
+			if (!target.HasValue || isStopped) return;
+			Vector3 p = transform.position, d = target.Value - p;
+			if (updateRotation && new Vector3(d.x, 0, d.z).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(new Vector3(d.x, 0, d.z));
+			if (updatePosition) transform.position = Vector3.MoveTowards(p, target.Value, speed * dt);
+		}
+	}
+}
