@@ -229,6 +229,8 @@ namespace UnityEngine
 			Application.loadedLevel = Application.LevelIndex(level);
 			Time.timeSinceLevelLoad = 0;
 			Host.loads.Add(level);
+			Action build;
+			if (Host.scenes.TryGetValue(level, out build)) build();
 			foreach (GameObject go in objects.ToArray()) if (!go.destroyed) Send(go, "OnLevelWasLoaded", Application.loadedLevel);
 		}
 

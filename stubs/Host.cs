@@ -24,6 +24,8 @@ namespace UnityEngine
 		public static readonly List<string> loads = new List<string>();
 		/// <summary>Exceptions that scripts threw (Unity logs them and goes on).</summary>
 		public static readonly List<Exception> exceptions = new List<Exception>();
+		/// <summary>Builds a scene's objects when it loads, before the survivors get OnLevelWasLoaded.</summary>
+		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static int vibrations;
 		public static bool echo;
 		public static string resourcesPath;
@@ -40,7 +42,7 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			mousePosition = Vector3.zero; mouseButton = false; touches.Clear(); keys.Clear(); axes.Clear();
 			acceleration = Vector3.zero;
-			log.Clear(); androidCalls.Clear(); sounds.Clear(); loads.Clear(); exceptions.Clear(); vibrations = 0;
+			log.Clear(); androidCalls.Clear(); sounds.Clear(); loads.Clear(); exceptions.Clear(); scenes.Clear(); vibrations = 0;
 			Screen.width = 1280; Screen.height = 800;
 			Application.loadedLevelName = ""; Application.loadedLevel = -1;
 			AudioListener.volume = 1;
