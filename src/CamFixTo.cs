@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps pos pointing at the bus's driverPos, finding it again whenever no "truck" is in the scene.
+/// Keeps pos pointing at the bus's driverPos, looking the "truck" up while pos is unset.
 /// </summary>
 public class CamFixTo : MonoBehaviour {
     public Transform pos;
@@ -19,7 +19,7 @@ public class CamFixTo : MonoBehaviour {
     void Update()
     {
 
-        if (GameObject.Find("truck"))
+        if (pos)
         {
         }
         else

@@ -80,6 +80,7 @@ namespace UnityEngine
 		internal string method;
 		internal bool done;
 		internal float waitUntil;
+		internal int frame;
 		internal Coroutine waitFor;
 	}
 }

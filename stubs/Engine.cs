@@ -174,6 +174,7 @@ namespace UnityEngine
 			catch (Exception e) { Report(e); more = false; }
 			if (!more) { co.done = true; coroutines.Remove(co); return; }
 			object y = co.routine.Current;
+			co.frame = Time.frameCount;
 			co.waitUntil = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : float.NegativeInfinity;
 			co.waitFor = y as Coroutine;
 		}
@@ -183,7 +184,7 @@ namespace UnityEngine
 			{
 				if (co.done) continue;
 				if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; coroutines.Remove(co); continue; }
-				if (Time.time + 1e-5f < co.waitUntil) continue;
+				if (co.frame == Time.frameCount || Time.time + 1e-5f < co.waitUntil) continue;
 				if (co.waitFor != null && !co.waitFor.done) continue;
 				Step(co);
 			}
