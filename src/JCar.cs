@@ -10,12 +10,17 @@ public class JCar:MonoBehaviour
 {
     public JWheelType wheelDrive = JWheelType.Back;
     public List<WheelData> wheels = new List<WheelData>();
-    public float[] gearRatios = { -120, 120, 80, 60, 48 };
     /// <summary>
-    /// Torque per driven wheel for each unit of acceleration and gear ratio.
+    /// Set for a bus of 2000 kg on wheels of radius 0.5. Under JControlledCar's automatic gearbox a
+    /// step up keeps the motor above shiftDownRPM, each forward gear pulls past the speed of the
+    /// next shift, and reverse (gear 0), where the drive pedal keeps the bus, tops out near 80 km/h.
     /// </summary>
-    public float motorTorque = 5;
-    public float brakeTorque = 3000;
+    public float[] gearRatios = { -35, 120, 100, 85, 70 };
+    /// <summary>
+    /// Torque of a driven wheel for each unit of acceleration and of gear ratio.
+    /// </summary>
+    public float torque = 25;
+    public float brakeTorque = 1000;
     public float maxSteerAngle = 45;
 
     private int gear = 1;
@@ -91,7 +96,7 @@ public class JCar:MonoBehaviour
         {
             if (w.axle == JWheelType.Front)
                 w.col.steerAngle = steering * maxSteerAngle;
-            w.col.motorTorque = IsDriven(w) ? acceleration * gearRatios[gear] * motorTorque : 0;
+            w.col.motorTorque = IsDriven(w) ? acceleration * gearRatios[gear] * torque : 0;
             // no throttle: the brakes hold the wheels
             w.col.brakeTorque = acceleration == 0 ? brakeTorque : 0;
         }
