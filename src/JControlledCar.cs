@@ -698,15 +698,17 @@ public class JControlledCar:JCar
         newsmoothfollow.showbtns = true; //initially false to disable the acceleratorr and breakbtn for first time
         multitouch.controls.gameObject.SetActive(true);
 
-        if (Camera.main)
-            Camera.main.SendMessage("ActiveControls");
+        // Camera.main is null while OpenDoor keeps the main camera disabled, so it is found by tag.
+        GameObject mainCam = GameObject.FindWithTag("MainCamera");
+        if (mainCam)
+            mainCam.SendMessage("ActiveControls");
 
         #region DoorclosingAnimation
         busdoorcam.enabled = false;
         busdoorcam2.enabled = false;
-        if (Camera.main)
+        if (mainCam)
         {
-            Camera.main.enabled = true;
+            mainCam.camera.enabled = true;
         }
         if (ctrl == 1)
         {
