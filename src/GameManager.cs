@@ -87,7 +87,9 @@ public class GameManager : MonoBehaviour
 
 	void CreatCrack()
 	{
-		new GameObject("crack", typeof(GUITexture), typeof(CrackHandler));
+		// Scale 0 at the origin, so the pixelInset that CrackHandler sets is all of its size.
+		GameObject crack = new GameObject("crack", typeof(GUITexture), typeof(CrackHandler));
+		crack.transform.localScale = Vector3.zero;
 	}
 
 	void DisableDashBoard()

@@ -881,8 +881,8 @@ public class JControlledCar:JCar
 
 
      /// <summary>
-     /// Holds the bus with drag 1000 for sec seconds, then reports completion only for levels up to
-     /// 10.
+     /// Holds the bus with drag 1000 for sec seconds, then reports completion for levels up to 10;
+     /// later levels go on to the game win screen.
      /// </summary>
      IEnumerator wait(float sec)
     {
@@ -905,6 +905,8 @@ public class JControlledCar:JCar
         {
             GameM.SendMessage("LevelCompleted");
         }
+        else
+            StartCoroutine(wait1(0));
     }
     IEnumerator wait1(float sec)
     {
