@@ -4,32 +4,20 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object { }
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1;
-		public bool loop, mute, playOnAwake = true;
-		public bool isPlaying { get; private set; }
-		void Awake() { if (playOnAwake && clip) Play(); }
-		public void Play() { isPlaying = true; Host.sounds.Add(clip ? clip.name : "(none)"); }
+		public void Play() { Host.sounds.Add(clip ? clip.name : "(none)"); }
 		/// <summary>Starts playing after delay seconds of scaled time.</summary>
 		public void PlayDelayed(float delay) { startAt = Time.time + delay; }
 		float startAt = -1;
 		void Update() { if (startAt >= 0 && Time.time + 1e-5f >= startAt) { startAt = -1; Play(); } }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { Host.sounds.Add(c ? c.name : "(none)"); }
-		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Host.sounds.Add(c ? c.name : "(none)"); }
 	}
 	public class AudioListener : Behaviour
 	{
 		public static float volume = 1;
-		public static bool pause;
 	}
 
 	public class Animator : Behaviour
@@ -39,11 +27,5 @@ namespace UnityEngine
 		T Get<T>(string n) { object v; return parameters.TryGetValue(n, out v) ? (T)v : default(T); }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return Get<bool>(name); }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { return Get<float>(name); }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { return Get<int>(name); }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void Play(string stateName) { parameters["state"] = stateName; }
 	}
 }

@@ -228,7 +228,6 @@ namespace UnityEngine
 				if (!go.destroyed && ReferenceEquals(go.transform.parentValue, null) && !go.keepOnLoad) DestroyNow(go);
 			Application.loadedLevelName = level;
 			Application.loadedLevel = Application.LevelIndex(level);
-			Time.timeSinceLevelLoad = 0;
 			Host.loads.Add(level);
 			Action build;
 			if (Host.scenes.TryGetValue(level, out build)) build();
@@ -252,7 +251,7 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(src.name, false);
 			map[src] = go;
-			go.tag = src.tag; go.layer = src.layer; go.activeSelfValue = src.activeSelfValue;
+			go.tag = src.tag; go.activeSelfValue = src.activeSelfValue;
 			Transform t = go.transform;
 			t.localPosition = src.transform.localPosition; t.localRotation = src.transform.localRotation; t.localScale = src.transform.localScale;
 			map[src.transform] = t;

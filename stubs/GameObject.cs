@@ -16,7 +16,6 @@ namespace UnityEngine
 		/// <summary>A prefab held by Resources: kept out of the scene, cloned by Instantiate.</summary>
 		internal bool isTemplate;
 		public string tag = "Untagged";
-		public int layer;
 		Transform _transform;
 
 		public GameObject() : this("New Game Object") { }
@@ -60,23 +59,11 @@ namespace UnityEngine
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() where T : class
 		{
 			List<T> l = new List<T>();
 			foreach (Component c in components) if (c is T && !c.destroyed) l.Add(c as T);
 			return l.ToArray();
-		}
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T t = GetComponent<T>();
-			if (t != null) return t;
-			foreach (Transform ch in _transform.children) { t = ch.gameObject.GetComponentInChildren<T>(); if (t != null) return t; }
-			return null;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -99,12 +86,6 @@ namespace UnityEngine
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName)
-		{
-			if (!activeInHierarchy) return;
-			Engine.Send(this, methodName, null);
-			foreach (Transform ch in _transform.children.ToArray()) ch.gameObject.BroadcastMessage(methodName);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -124,19 +105,11 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
+		public static GameObject FindWithTag(string tag)
 		{
 			foreach (GameObject go in Engine.SceneObjects()) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> l = new List<GameObject>();
-			foreach (GameObject go in Engine.SceneObjects()) if (go.tag == tag && go.activeInHierarchy) l.Add(go);
-			return l.ToArray();
-		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
@@ -158,10 +131,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 }

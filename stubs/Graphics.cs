@@ -33,16 +33,14 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material _material;
 		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
 	}
+
 	public class MeshRenderer : Renderer { }
 
 	public class GUIElement : Behaviour
 	{
 		public Rect GetScreenRect() { return GetScreenRect(null); }
 		public virtual Rect GetScreenRect(Camera camera) { return new Rect(); }
-		public bool HitTest(Vector3 screenPosition) { return GetScreenRect().Contains(screenPosition); }
 	}
 	public class GUITexture : GUIElement
 	{
@@ -58,57 +56,33 @@ namespace UnityEngine
 				s.x * w + pixelInset.width, s.y * h + pixelInset.height);
 		}
 	}
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public class GUIText : GUIElement
 	{
 		public string text = "";
 		public int fontSize;
 		public Font font;
 		public Color color = Color.white;
-		public Vector2 pixelOffset;
-		public TextAnchor anchor;
-		public FontStyle fontStyle;
 		Material _material;
 		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
 	}
 
 	public class GUIStyleState
 	{
-		public Color textColor = Color.black;
+		public Color textColor = new Color(0, 0, 0, 1);
 		public Texture2D background;
-	}
-	public class GUIContent
-	{
-		public string text;
-		public Texture image;
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
 	}
 	public class GUIStyle
 	{
 		public Font font;
 		public int fontSize;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-		public RectOffset padding = new RectOffset(), margin = new RectOffset(), border = new RectOffset();
-		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { font = other.font; fontSize = other.fontSize; alignment = other.alignment; }
-	}
-	public class GUISkin : Object
-	{
-		public GUIStyle button = new GUIStyle(), label = new GUIStyle(), box = new GUIStyle();
+		public GUIStyleState normal = new GUIStyleState();
+		public RectOffset padding = new RectOffset();
 	}
 
 	/// <summary>Immediate-mode GUI: draws nothing; a Button reports a press that starts inside it this frame.</summary>
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
-		public static int depth;
-		public static GUISkin skin = new GUISkin();
 		internal static void BeginFrame() { matrix = Matrix4x4.identity; }
 		static bool Pressed(Rect r)
 		{
@@ -118,32 +92,21 @@ namespace UnityEngine
 		}
 		public static bool Button(Rect position, string text) { return Pressed(position); }
 		public static bool Button(Rect position, Texture image) { return Pressed(position); }
-		public static bool Button(Rect position, GUIContent content) { return Pressed(position); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(position); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return Pressed(position); }
-		public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Pressed(position); }
 		public static void Label(Rect position, string text) { }
 		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void Label(Rect position, Texture image) { }
-		public static void Box(Rect position, string text) { }
-		public static void Box(Rect position, string text, GUIStyle style) { }
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 	public static class GUIUtility
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) { }
-		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivotPoint) { }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000;
-		public float depth;
-		public bool orthographic;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		/// <summary>The enabled camera on an active object tagged MainCamera.</summary>
 		public static Camera main
@@ -169,12 +132,5 @@ namespace UnityEngine
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			return new Vector3((l.x / (l.z * t * aspect) + 1) * 0.5f * Screen.width, (l.y / (l.z * t) + 1) * 0.5f * Screen.height, l.z);
 		}
-	}
-	public enum LightType { Spot, Directional, Point }
-	public class Light : Behaviour
-	{
-		public float intensity = 1, range = 10;
-		public Color color = Color.white;
-		public LightType type = LightType.Point;
 	}
 }

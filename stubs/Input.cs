@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
-		public float deltaTime;
 		public int tapCount;
 		public TouchPhase phase;
 	}
@@ -66,9 +64,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
 		public static bool GetKeyDown(string name) { return held.Contains(name) && !before.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
-		public static bool GetKeyUp(string name) { return !held.Contains(name) && before.Contains(name); }
-		public static bool GetKeyUp(KeyCode key) { return GetKeyUp(KeyName(key)); }
-		public static bool anyKey { get { return held.Count > 0 || mouseNow; } }
 
 		public static float GetAxis(string axisName) { float v; return Host.axes.TryGetValue(axisName, out v) ? v : 0; }
 		public static Vector3 acceleration { get { return Host.acceleration; } }

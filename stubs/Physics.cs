@@ -2,7 +2,7 @@
 // gravity is not applied, since the engine detects no contacts and the ground can't hold a body up.
 // A WheelCollider's motor torque pushes its body along the wheel, its brake torque slows it, its
 // steer angle turns the body (a bicycle model over the wheelbase) and its rpm follows the body's
-// speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box and sphere colliders.
+// speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box colliders.
 // The host sends OnCollisionEnter / OnTrigger... messages itself (Host), as the engine would.
 // NavMeshAgent walks straight to its destination.
 using System;
@@ -36,7 +36,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Collider collider;
 		public ContactPoint[] contacts = new ContactPoint[0];
-		public Vector3 relativeVelocity;
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
@@ -44,7 +43,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; !ReferenceEquals(t, null); t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
@@ -77,24 +75,6 @@ namespace UnityEngine
 			return tmin;
 		}
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		internal override float Intersect(Ray ray, out Vector3 normal)
-		{
-			Vector3 c = transform.TransformPoint(center), oc = ray.origin - c;
-			float r = radius * Math.Max(Math.Abs(transform.lossyScale.x), Math.Max(Math.Abs(transform.lossyScale.y), Math.Abs(transform.lossyScale.z)));
-			float b = Vector3.Dot(oc, ray.direction), q = oc.sqrMagnitude - r * r, disc = b * b - q;
-			normal = Vector3.zero;
-			if (disc < 0) return -1;
-			float t = -b - (float)Math.Sqrt(disc);
-			if (t < 0) return -1;
-			normal = (ray.GetPoint(t) - c).normalized;
-			return t;
-		}
-	}
-	public class MeshCollider : Collider { }
 
 	public class WheelCollider : Collider
 	{
@@ -104,16 +84,14 @@ namespace UnityEngine
 		public float mass = 1;
 		public float motorTorque, brakeTorque, steerAngle;
 		public float rpm { get; internal set; }
-		public bool isGrounded { get { return true; } }
 		internal Vector3 Forward() { return transform.rotation * Quaternion.Euler(0, steerAngle, 0) * Vector3.forward; }
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true, freezeRotation;
-		public Vector3 centerOfMass;
+		public Vector3 velocity;
+		public float mass = 1, drag;
+		public bool isKinematic;
 		Vector3 force;
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
 		public void AddForce(Vector3 f, ForceMode mode)
@@ -127,9 +105,6 @@ namespace UnityEngine
 			}
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
 
 		internal void Step(float dt)
 		{
@@ -150,7 +125,6 @@ namespace UnityEngine
 				velocity = speed <= slow ? Vector3.zero : velocity * ((speed - slow) / speed);
 			}
 			velocity *= Mathf.Clamp01(1 - drag * dt);
-			angularVelocity *= Mathf.Clamp01(1 - angularDrag * dt);
 			Vector3 fwd = transform.forward;
 			float along = Vector3.Dot(velocity, fwd);
 			if (wheels.Count > 0)
@@ -173,8 +147,6 @@ namespace UnityEngine
 				velocity = fwd * along + Vector3.up * velocity.y;
 			}
 			transform.position += velocity * dt;
-			if (angularVelocity.sqrMagnitude > 0 && !freezeRotation)
-				transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
 			foreach (WheelCollider w in wheels) w.rpm = Vector3.Dot(velocity, w.Forward()) / (2 * Mathf.PI * w.radius) * 60;
 			force = Vector3.zero;
 		}
@@ -182,7 +154,6 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		internal static List<T> All<T>() where T : Component
 		{
 			List<T> l = new List<T>();
@@ -225,15 +196,12 @@ namespace UnityEngine
 
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, stoppingDistance;
+		public float speed = 3.5f;
 		public bool updateRotation = true, updatePosition = true, isStopped;
 		Vector3? target;
 		public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
 		public bool SetDestination(Vector3 target) { this.target = target; return true; }
 		public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
-		public bool hasPath { get { return target.HasValue; } }
-		public void Stop() { isStopped = true; }
-		public void Resume() { isStopped = false; }
 		internal void Step(float dt)
 		{
 			if (!target.HasValue || isStopped) return;

@@ -11,40 +11,29 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get; internal set; }
-		public static float fixedDeltaTime { get { return deltaTime; } set { } }
 		public static float timeScale = 1;
 		public static int frameCount { get; internal set; }
 		internal static void Advance(float dt)
 		{
-			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			timeSinceLevelLoad += deltaTime;
-			realtimeSinceStartup += dt;
 			frameCount++;
 		}
-		internal static void Reset() { deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1; frameCount = 0; }
+		internal static void Reset() { deltaTime = time = 0; timeScale = 1; frameCount = 0; }
 	}
 
 	public static class Screen
 	{
 		public static int width { get; internal set; }
 		public static int height { get; internal set; }
-		public static int sleepTimeout;
 	}
-
-	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
 		public static int loadedLevel { get; internal set; }
 		public static bool isEditor { get { return false; } }
-		public static bool isLoadingLevel { get { return Engine.pendingLevel != null; } }
 		/// <summary>Scenes, as the build lists them; a load by index uses this order.</summary>
 		internal static readonly string[] levels = {
 			"Menu 1", "Main Menu", "Selection menu", "BusSelection", "LEVELSELECTION", "Loading",
@@ -54,12 +43,8 @@ namespace UnityEngine
 		internal static int LevelIndex(string name) { return Array.FindIndex(levels, l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase)); }
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
-		public static void LoadLevel(int index) { Engine.pendingLevel = levels[index]; }
 		/// <summary>Every scene is in the build here.</summary>
 		public static float GetStreamProgressForLevel(string levelName) { return 1; }
-		public static float GetStreamProgressForLevel(int index) { return 1; }
-		public static void OpenURL(string url) { Host.log.Add("OpenURL " + url); }
-		public static void Quit() { Host.log.Add("Quit"); }
 	}
 
 	public static class PlayerPrefs
@@ -76,9 +61,7 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
 	/// <summary>
@@ -138,7 +121,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Print(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Host.Print("Error: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
@@ -155,19 +137,16 @@ namespace UnityEngine
 	{
 		public static Color color;
 		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawWireSphere(Vector3 center, float radius) { }
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 	}
 
 	/// <summary>A Java object on the Android side: each call is recorded in Host.androidCalls and printed.</summary>
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		internal string className;
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
 		public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
-		public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
-		public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName)
 		{
 			if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return (T)(object)new AndroidJavaObject(className + "." + fieldName);
@@ -179,7 +158,6 @@ namespace UnityEngine
 			Host.androidCalls.Add(call);
 			Host.Print("Android " + className + ": " + call);
 		}
-		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{
