@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
+		class Invocation { public MonoBehaviour owner; public string method; public float due; }
 
 		internal static void Reset()
 		{
@@ -50,11 +50,6 @@ namespace UnityEngine
 			object r = Run(c, m, arg);
 			if (r is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 			return true;
-		}
-		internal static object Invoke(Component c, string name, object arg)
-		{
-			MethodInfo m = Find(c.GetType(), name, arg == null ? 0 : 1);
-			return m == null ? null : Run(c, m, arg);
 		}
 		static object Run(Component c, MethodInfo m, object arg)
 		{
@@ -125,17 +120,9 @@ namespace UnityEngine
 		}
 
 		// ---- invokes and coroutines ----
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Exists(i => ReferenceEquals(i.owner, owner) && i.method == method);
+			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time });
 		}
 		static void RunInvokes()
 		{
@@ -144,28 +131,16 @@ namespace UnityEngine
 				if (!invokes.Contains(i)) continue;
 				if (!i.owner) { invokes.Remove(i); continue; }
 				if (Time.time + 1e-5f < i.due) continue;
-				if (i.repeat > 0) i.due += i.repeat; else invokes.Remove(i);
+				invokes.Remove(i);
 				Call(i.owner, i.method, null);
 			}
 		}
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner, routine = routine, method = MethodName(routine) };
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
-		}
-		static string MethodName(IEnumerator r)
-		{
-			if (r == null) return null;
-			string n = r.GetType().Name;
-			int a = n.IndexOf('<'), b = n.IndexOf('>');
-			return a >= 0 && b > a ? n.Substring(a + 1, b - a - 1) : n;
-		}
-		internal static void StopCoroutines(MonoBehaviour owner, string method)
-		{
-			foreach (Coroutine co in coroutines) if (ReferenceEquals(co.owner, owner) && (method == null || co.method == method)) co.done = true;
-			coroutines.RemoveAll(co => co.done);
 		}
 		static void Step(Coroutine co)
 		{
