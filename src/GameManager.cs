@@ -87,9 +87,7 @@ public class GameManager : MonoBehaviour
 
 	void CreatCrack()
 	{
-		// Scale 0 at the origin, so the pixelInset that CrackHandler sets is all of its size.
-		GameObject crack = new GameObject("crack", typeof(GUITexture), typeof(CrackHandler));
-		crack.transform.localScale = Vector3.zero;
+		Instantiate(Resources.Load("crack"));
 	}
 
 	void DisableDashBoard()

@@ -37,14 +37,12 @@ public class GameWinMe : MonoBehaviour
 		GuiTextureSizer( homeGui, 252.8f, 96.0f);
 		GuiTextureSizer( moregame, 252.8f, 96.0f);
 		GuiTextureSizer( replaygui, 252.8f, 96.0f);
-		// Runs before the prefs below are written, so it shows XPPOINTS and TOTALPOINTS as stored
-		// before this win.
-		ShowScore();
 		// XPPOINTS is overwritten with this level's score.
 		PlayerPrefs.SetInt("XPPOINTS", GameManager.maxlevelScore);
 		// Accumulates on every Start of this screen. For example, 4000 + 1500 = 5500, which passes
 		// the 5000 bus threshold.
 		PlayerPrefs.SetInt("TOTALPOINTS", PlayerPrefs.GetInt("XPPOINTS")+PlayerPrefs.GetInt("TOTALPOINTS"));
+		ShowScore();
 		UnlockLevel();
 		Call7seasGoogleAd("F","Show");
 	}

@@ -1,12 +1,18 @@
 using UnityEngine;
 /// <summary>
-/// Stays across scene loads so every screen finds it, and hands each ad, Play Games, sharing and
-/// rating call with its arguments to the Android activity, where those services run.
+/// Stays across scene loads so every screen finds it (a copy in a scene loaded again removes
+/// itself), and hands each ad, Play Games, sharing and rating call with its arguments to the
+/// Android activity, where those services run.
 /// </summary>
 public class JalvaTecAdCaller : MonoBehaviour
 {
 	private void Awake()
 	{
+		if (FindObjectsOfType(typeof(JalvaTecAdCaller)).Length > 1)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		DontDestroyOnLoad(gameObject);
 	}
 	public void Call7seasGoogleAd(string type, string callTo)

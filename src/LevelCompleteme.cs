@@ -45,13 +45,12 @@ public class LevelCompleteme : MonoBehaviour
   GuiTextureSizer(moregame , 252.8f, 96f);
   GuiTextureSizer(replaygui , 252.8f, 96f);
   
-  ShowScore();
-  
   PlayerPrefs.SetInt("XPPOINTS", GameManager.maxlevelScore);
   
   // XPPOINTS was just overwritten with this run's score, so TOTALPOINTS grows by exactly that
   // score on each visit to this screen.
   PlayerPrefs.SetInt("TOTALPOINTS" , PlayerPrefs.GetInt("XPPOINTS") + PlayerPrefs.GetInt("TOTALPOINTS"));
+  ShowScore();
   
   // This must run before UnlockLevel, which reads the incremented value.
   PlayerPrefs.SetInt("Level" , PlayerPrefs.GetInt("Level")+1);

@@ -1,8 +1,8 @@
 // Stand-in for UnityEngine's physics. Rigidbody integrates velocity, forces and drag once a frame;
 // gravity is not applied, since the engine detects no contacts and the ground can't hold a body up.
 // A WheelCollider's motor torque pushes its body along the wheel, its brake torque slows it, its
-// steer angle turns the body (a bicycle model over the wheelbase) and its rpm follows the body's
-// speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box colliders.
+// steer angle turns the body (a bicycle model over the signed distance from the unsteered axle to
+// the steered one) and its rpm follows the body's speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box colliders.
 // The host sends OnCollisionEnter / OnTrigger... messages itself (Host), as the engine would.
 // NavMeshAgent walks straight to its destination.
 using System;
@@ -23,7 +23,7 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider ? collider.transform : null; } }
+		public Transform transform { get { return rigidbody ? rigidbody.transform : collider ? collider.transform : null; } }
 		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
 	}
 	public struct ContactPoint
@@ -129,18 +129,20 @@ namespace UnityEngine
 			float along = Vector3.Dot(velocity, fwd);
 			if (wheels.Count > 0)
 			{
-				// turn by the steered wheels over the wheelbase, and keep no sideways speed
-				float steer = 0, zmin = 0, zmax = 0; int steered = 0;
+				// turn by the steered wheels over the signed arm from the unsteered axle to theirs (steered
+				// wheels behind it turn the body the other way), and keep no sideways speed
+				float steer = 0, zSteered = 0, zFixed = 0; int steered = 0;
 				foreach (WheelCollider w in wheels)
 				{
 					float z = transform.InverseTransformPoint(w.transform.position).z;
-					zmin = Math.Min(zmin, z); zmax = Math.Max(zmax, z);
-					if (w.steerAngle != 0) { steer += w.steerAngle; steered++; }
+					if (w.steerAngle != 0) { steer += w.steerAngle; zSteered += z; steered++; }
+					else zFixed += z;
 				}
-				float wheelbase = zmax - zmin > 0.1f ? zmax - zmin : 2;
 				if (steered > 0)
 				{
-					float yaw = along * (float)Math.Tan(steer / steered * Mathf.Deg2Rad) / wheelbase * dt * Mathf.Rad2Deg;
+					float arm = zSteered / steered - (wheels.Count > steered ? zFixed / (wheels.Count - steered) : 0);
+					if (Math.Abs(arm) < 0.1f) arm = 2;
+					float yaw = along * (float)Math.Tan(steer / steered * Mathf.Deg2Rad) / arm * dt * Mathf.Rad2Deg;
 					transform.rotation = Quaternion.AngleAxis(yaw, Vector3.up) * transform.rotation;
 					fwd = transform.forward;
 				}

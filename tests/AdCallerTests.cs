@@ -21,9 +21,11 @@ public class AdCallerTests : ScreenTest
 	[Fact]
 	public void LevelCompletePushesTheTotalAndAsksForARatingEveryFifthTime()
 	{
-		// The caller comes from the menu and outlives every scene load after it.
-		Make("JalvaTecAdCaller", typeof(JalvaTecAdCaller));
+		// The caller comes from the menu and outlives every scene load after it; the menu's copy stays alone.
+		Host.scenes["Main Menu"] = () => Make("JalvaTecAdCaller", typeof(JalvaTecAdCaller));
+		Application.LoadLevel("Main Menu");
 		Host.Frame();
+		LevelCompleteme s = null;
 		PlayerPrefs.SetInt("TOTALPOINTS", 100);
 		GameManager.maxlevelScore = 500;
 		for (int i = 1; i <= 10; i++)
@@ -31,12 +33,15 @@ public class AdCallerTests : ScreenTest
 			Application.LoadLevel("levelcomplete");
 			Host.Frame();
 			Host.androidCalls.Clear();
-			BuildScreen<LevelCompleteme>();
+			s = BuildScreen<LevelCompleteme>();
 			Host.Run(.5f);
 			string rate = i % 5 == 0 ? "Call7seasRatePage()" : null;
 			string[] calls = { rate, "Call7seasGPSPushScore(Score," + (100 + 500 * i) + ")", "Call7seasGPSPushScore(Unlock,0)", "Call7seasGoogleAd(F,Show)" };
 			Assert.Equal(System.Array.FindAll(calls, c => c != null), Host.androidCalls);
 		}
+		Host.Tap(s.homeGui);
+		Host.Frame();
+		Assert.Equal("Main Menu", Application.loadedLevelName);
 		Assert.Single(Object.FindObjectsOfType(typeof(JalvaTecAdCaller)));
 		Assert.Empty(Host.exceptions);
 	}

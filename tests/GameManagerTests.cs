@@ -170,7 +170,7 @@ public class GameManagerTests : LevelFixture
 		wall.tag = "Walls"; car.tag = "AICar";
 		Host.CollisionEnter(bus.gameObject, wall);
 		Host.Frame();
-		GameObject crack = GameObject.Find("crack");
+		GameObject crack = GameObject.Find("crack(Clone)");
 		Assert.Equal(new Rect(0, 0, 1280, 800), crack.guiTexture.GetScreenRect());
 		Assert.NotNull(crack.GetComponent<CrackHandler>());
 		Host.CollisionEnter(bus.gameObject, car);
@@ -178,7 +178,7 @@ public class GameManagerTests : LevelFixture
 		Assert.Equal(2, PlayerPrefs.GetInt("MISTAKES"));
 		Assert.Contains("Accident", Host.sounds);
 		Host.Run(2.6f);
-		Assert.Null(GameObject.Find("crack"));
+		Assert.Null(GameObject.Find("crack(Clone)"));
 		GameManager.maxlevelScore = 50;
 		Host.CollisionEnter(bus.gameObject, wall);
 		Host.Frame();

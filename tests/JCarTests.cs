@@ -80,7 +80,9 @@ public class JCarTests : LevelFixture
 		Assert.Equal(angle, bus.wheels[0].col.steerAngle, 3);
 		Assert.Equal(angle, bus.wheels[1].col.steerAngle, 3);
 		Assert.Equal(0, bus.wheels[2].col.steerAngle);
-		Assert.InRange(Vector3.Angle(bus.transform.forward, Vector3.forward), 1, 180);
+		// It drives toward -z, where its driver's right is -x: a right (positive) steer turns it there.
+		Assert.True(bus.transform.position.z < -1);
+		Assert.Equal(System.Math.Sign(angle), -System.Math.Sign(bus.transform.position.x));
 	}
 
 	[Fact]

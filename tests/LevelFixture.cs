@@ -4,7 +4,7 @@ using UnityEngine;
 /// Base of the level tests: what a level scene holds for JControlledCar. The objects its Awake and
 /// Update find by name, the driving controls (multitouch, hidden until the level starts 2 s in) and,
 /// last since its Awake looks the others up, the bus "truck": a Rigidbody of 2000 kg on four wheels
-/// of radius 0.5, front wheels at z 2 and back wheels at z -2.
+/// of radius 0.5, front wheels at z -2, the end it drives toward, and back wheels at z 2.
 /// </summary>
 public abstract class LevelFixture : EngineTest
 {
@@ -34,12 +34,12 @@ public abstract class LevelFixture : EngineTest
 		bus.spotLightObj.SetActive(false);
 		bus.lightOnTexture = new Texture2D(1, 1) { name = "lighton" };
 		bus.lightOffTexture = new Texture2D(1, 1) { name = "lightoff" };
-		foreach (Vector3 p in new[] { new Vector3(-1, 0, 2), new Vector3(1, 0, 2), new Vector3(-1, 0, -2), new Vector3(1, 0, -2) })
+		foreach (Vector3 p in new[] { new Vector3(-1, 0, -2), new Vector3(1, 0, -2), new Vector3(-1, 0, 2), new Vector3(1, 0, 2) })
 		{
 			GameObject w = Make("wheel", typeof(WheelCollider));
 			w.transform.parent = truck.transform;
 			w.transform.localPosition = p;
-			bus.wheels.Add(new WheelData { col = w.GetComponent<WheelCollider>(), axle = p.z > 0 ? JWheelType.Front : JWheelType.Back });
+			bus.wheels.Add(new WheelData { col = w.GetComponent<WheelCollider>(), axle = p.z < 0 ? JWheelType.Front : JWheelType.Back });
 		}
 		return bus;
 	}

@@ -83,12 +83,14 @@ public class LevelWorldTests : EngineTest
 		Host.Run(0.4f);
 		Assert.True(car.transform.position.z > 0);
 
-		BoxCollider truck = Put<BoxCollider>("truck", 0);
+		// The ray meets a child collider of the bus; the hit names the bus's rigidbody.
+		GameObject truck = Make("truck", typeof(Rigidbody));
+		Make("door", typeof(BoxCollider)).transform.parent = truck.transform;
 		truck.transform.position = car.transform.position + new Vector3(0, 0, 20);
 		Host.Frame();
 		float z = car.transform.position.z;
 		Host.Run(3);
-		truck.gameObject.SetActive(false);
+		truck.SetActive(false);
 		Host.Run(7.5f);
 		Assert.Equal(z, car.transform.position.z);
 		Host.Run(1);

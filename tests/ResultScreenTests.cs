@@ -16,7 +16,7 @@ public class ResultScreenTests : ScreenTest
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Assert.Equal("false", PlayerPrefs.GetString("isLevelLock4"));
 		Assert.Equal("MISTAKES \nXP POINTS \nTOTAL POINTS ", s.text1.text);
-		Assert.StartsWith(": 2\n", s.text2.text);
+		Assert.Equal(": 2\n: 700\n: 2700", s.text2.text);
 		Host.Tap(s.replaygui);
 		Loaded("Loading", "LEVEL4");
 		Host.Tap(Started<LevelCompleteme>(.1f).homeGui);
@@ -46,6 +46,7 @@ public class ResultScreenTests : ScreenTest
 		Assert.Equal(900, PlayerPrefs.GetInt("XPPOINTS"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("TOTALPOINTS"));
 		Assert.Equal("false", PlayerPrefs.GetString("isLevelLock5"));
+		Assert.EndsWith(": 900\n: 1000", s.text2.text);
 		Host.Tap(s.replaygui);
 		Loaded("Loading", "LEVEL5");
 		Host.Tap(Started<GameWin>(.1f).Btn_Home);
