@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
-/// Traffic signal that SignalCaller talks to. It keeps the AI cars stopped at it, and when the
-/// player's bus reaches it shows red for a while, then green again and restarts the waiting cars.
+/// Traffic signal that SignalCaller talks to. It lists the AI cars that SignalCaller stopped at it,
+/// and when the player's bus reaches it shows red for a while, then green again and restarts them.
 /// </summary>
 public class TrafficSignle : MonoBehaviour
 {

@@ -8,7 +8,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public void Play() { Host.sounds.Add(clip ? clip.name : "(none)"); }
+		internal void Play() { Host.sounds.Add(clip ? clip.name : "(none)"); }
 		/// <summary>Starts playing after delay seconds of scaled time.</summary>
 		public void PlayDelayed(float delay) { startAt = Time.time + delay; }
 		float startAt = -1;
@@ -23,7 +23,6 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public float speed = 1;
 		T Get<T>(string n) { object v; return parameters.TryGetValue(n, out v) ? (T)v : default(T); }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return Get<bool>(name); }

@@ -113,7 +113,6 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines();
 			Each("LateUpdate");
-			GUI.BeginFrame();
 			Each("OnGUI");
 			RunDestroys();
 			if (pendingLevel != null) LoadLevel();
@@ -209,7 +208,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) if (!go.destroyed) Send(go, "OnLevelWasLoaded", Application.loadedLevel);
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original)
 		{
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original as GameObject ?? ((Component)original).gameObject;
@@ -217,8 +216,6 @@ namespace UnityEngine
 			GameObject copy = CloneTree(src, null, map);
 			copy.name = src.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> p in map) Remap(p.Value as Component, map);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			if (copy.activeInHierarchy) Activated(copy);
 			return original is GameObject ? copy : map[original];
 		}

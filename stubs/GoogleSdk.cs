@@ -17,7 +17,7 @@ namespace GooglePlayGames
 
 namespace GooglePlayGames.BasicApi
 {
-	public enum CommonStatusCodes { Success = 0 }
+	public enum CommonStatusCodes { }
 }
 
 namespace GooglePlayGames.Native.PInvoke

@@ -6,13 +6,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width = 1, height = 1;
-	}
+	public class Texture : Object { }
+	/// <summary>A blank image; nothing reads its size.</summary>
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 	}
 	public class Font : Object { }
 	public class Shader : Object
@@ -24,23 +22,20 @@ namespace UnityEngine
 		public Shader shader;
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		public Color color = Color.white;
-		public Material() { }
-		public Material(Shader shader) { this.shader = shader; }
+		internal Color color = Color.white;
 	}
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		Material _material;
-		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+		public Material material { get { return _material ?? (_material = new Material()); } }
 	}
 
 	public class MeshRenderer : Renderer { }
 
 	public class GUIElement : Behaviour
 	{
-		public Rect GetScreenRect() { return GetScreenRect(null); }
-		public virtual Rect GetScreenRect(Camera camera) { return new Rect(); }
+		public Rect GetScreenRect() { return ScreenRect(); }
+		internal virtual Rect ScreenRect() { return new Rect(); }
 	}
 	public class GUITexture : GUIElement
 	{
@@ -48,7 +43,7 @@ namespace UnityEngine
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset;
 		/// <summary>Position is a viewport point, localScale a share of the screen centred on it, and pixelInset is added in pixels.</summary>
-		public override Rect GetScreenRect(Camera camera)
+		internal override Rect ScreenRect()
 		{
 			Vector3 p = transform.position, s = transform.localScale;
 			float w = Screen.width, h = Screen.height;
@@ -60,10 +55,7 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public int fontSize;
-		public Font font;
-		public Color color = Color.white;
-		Material _material;
-		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+		internal Color color = Color.white;
 	}
 
 	public class GUIStyleState
@@ -76,27 +68,21 @@ namespace UnityEngine
 		public Font font;
 		public int fontSize;
 		public GUIStyleState normal = new GUIStyleState();
-		public RectOffset padding = new RectOffset();
+		public RectOffset padding;
 	}
 
 	/// <summary>Immediate-mode GUI: draws nothing; a Button reports a press that starts inside it this frame.</summary>
 	public static class GUI
 	{
-		public static Matrix4x4 matrix = Matrix4x4.identity;
-		internal static void BeginFrame() { matrix = Matrix4x4.identity; }
+		public static Matrix4x4 matrix;
 		static bool Pressed(Rect r)
 		{
 			if (!Input.GetMouseButtonDown(0)) return false;
 			Vector3 m = Input.mousePosition;
 			return r.Contains(new Vector2(m.x, Screen.height - m.y));
 		}
-		public static bool Button(Rect position, string text) { return Pressed(position); }
-		public static bool Button(Rect position, Texture image) { return Pressed(position); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(position); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Pressed(position); }
 		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
-		public static void Label(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 	public static class GUIUtility
@@ -106,8 +92,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		internal float fieldOfView = 60;
+		internal float aspect { get { return (float)Screen.width / Screen.height; } }
 		/// <summary>The enabled camera on an active object tagged MainCamera.</summary>
 		public static Camera main
 		{

@@ -11,11 +11,9 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static bool mouseButton;
 		public static readonly List<Touch> touches = new List<Touch>();
-		public static readonly HashSet<string> keys = new HashSet<string>();
+		internal static readonly HashSet<string> keys = new HashSet<string>();
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 acceleration;
-		/// <summary>What Debug.Log and print wrote, and SendMessage with no receiver.</summary>
-		public static readonly List<string> log = new List<string>();
 		/// <summary>Each AndroidJavaObject call, as "method(arg1,arg2)".</summary>
 		public static readonly List<string> androidCalls = new List<string>();
 		/// <summary>Names of the clips that played.</summary>
@@ -27,10 +25,10 @@ namespace UnityEngine
 		/// <summary>Builds a scene's objects when it loads, before the survivors get OnLevelWasLoaded.</summary>
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static int vibrations;
-		public static bool echo;
-		public static string resourcesPath;
+		internal static string resourcesPath;
 
-		internal static void Print(string line) { log.Add(line); if (echo) Console.WriteLine(line); }
+		/// <summary>The player log: what Debug.Log and print wrote, and SendMessage with no receiver.</summary>
+		internal static void Print(string line) { Console.WriteLine(line); }
 
 		/// <summary>A new engine: no objects, time 0, no input, empty PlayerPrefs, a 1280x800 screen.</summary>
 		public static void Reset()
@@ -42,11 +40,10 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			mousePosition = Vector3.zero; mouseButton = false; touches.Clear(); keys.Clear(); axes.Clear();
 			acceleration = Vector3.zero;
-			log.Clear(); androidCalls.Clear(); sounds.Clear(); loads.Clear(); exceptions.Clear(); scenes.Clear(); vibrations = 0;
+			androidCalls.Clear(); sounds.Clear(); loads.Clear(); exceptions.Clear(); scenes.Clear(); vibrations = 0;
 			Screen.width = 1280; Screen.height = 800;
 			Application.loadedLevelName = ""; Application.loadedLevel = -1;
 			AudioListener.volume = 1;
-			GUI.matrix = Matrix4x4.identity;
 			Random.rng = new System.Random(1);
 		}
 		/// <summary>Starts the scene name as if Unity had just loaded it (nothing else happens).</summary>
@@ -59,7 +56,6 @@ namespace UnityEngine
 		public static void Run(float seconds) { for (float t = 0; t < seconds - 1e-4f; t += 0.02f) Frame(0.02f); }
 
 		public static void SetKey(string name, bool down) { if (down) keys.Add(name); else keys.Remove(name); }
-		public static void SetKey(KeyCode key, bool down) { SetKey(Input.KeyName(key), down); }
 		/// <summary>Presses the mouse at a screen point for a frame, then releases it for a frame.</summary>
 		public static void Tap(Vector2 position)
 		{
@@ -70,7 +66,7 @@ namespace UnityEngine
 		public static void Tap(GUITexture texture) { Tap(texture.GetScreenRect().center); }
 		public static Touch TouchAt(int fingerId, Vector2 position, TouchPhase phase)
 		{
-			return new Touch { fingerId = fingerId, position = position, phase = phase, tapCount = 1 };
+			return new Touch { fingerId = fingerId, position = position, phase = phase };
 		}
 
 		public static void CollisionEnter(GameObject receiver, GameObject other) { CollisionEnter(receiver, other, null); }
@@ -84,8 +80,8 @@ namespace UnityEngine
 		}
 		static Collision Contact(GameObject receiver, GameObject other, Collider thisCollider)
 		{
-			ContactPoint p = new ContactPoint { point = other.transform.position, thisCollider = thisCollider ?? receiver.collider, otherCollider = other.collider };
-			return new Collision { gameObject = other, collider = other.collider, contacts = new[] { p } };
+			ContactPoint p = new ContactPoint { thisCollider = thisCollider ?? receiver.collider };
+			return new Collision { gameObject = other, contacts = new[] { p } };
 		}
 		public static void TriggerEnter(GameObject receiver, Collider other) { Engine.Send(receiver, "OnTriggerEnter", other); }
 		public static void TriggerStay(GameObject receiver, Collider other) { Engine.Send(receiver, "OnTriggerStay", other); }

@@ -10,16 +10,10 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
-		public int tapCount;
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode
-	{
-		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow,
-		PageUp, PageDown, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Mouse0, Mouse1, Mouse2
-	}
+	public enum KeyCode { UpArrow, DownArrow }
 
 	public static class Input
 	{
@@ -47,23 +41,9 @@ namespace UnityEngine
 		public static int touchCount { get { return touchArray.Length; } }
 		public static Touch GetTouch(int index) { return touchArray[index]; }
 
-		internal static string KeyName(KeyCode k)
-		{
-			switch (k)
-			{
-				case KeyCode.UpArrow: return "up";
-				case KeyCode.DownArrow: return "down";
-				case KeyCode.LeftArrow: return "left";
-				case KeyCode.RightArrow: return "right";
-				case KeyCode.PageUp: return "page up";
-				case KeyCode.PageDown: return "page down";
-				default: return k.ToString().ToLowerInvariant();
-			}
-		}
-		public static bool GetKey(string name) { return held.Contains(name); }
-		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
+		/// <summary>A key held by its name, as the host sets it ("up" for KeyCode.UpArrow).</summary>
+		public static bool GetKey(KeyCode key) { return held.Contains(key == KeyCode.UpArrow ? "up" : "down"); }
 		public static bool GetKeyDown(string name) { return held.Contains(name) && !before.Contains(name); }
-		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
 
 		public static float GetAxis(string axisName) { float v; return Host.axes.TryGetValue(axisName, out v) ? v : 0; }
 		public static Vector3 acceleration { get { return Host.acceleration; } }

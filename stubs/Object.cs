@@ -36,8 +36,7 @@ namespace UnityEngine
 			if (go) go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
+		public static Object Instantiate(Object original) { return Engine.Clone(original); }
 
 		/// <summary>The components of that type on active scene objects.</summary>
 		public static Object[] FindObjectsOfType(Type type)

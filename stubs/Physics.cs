@@ -2,7 +2,8 @@
 // gravity is not applied, since the engine detects no contacts and the ground can't hold a body up.
 // A WheelCollider's motor torque pushes its body along the wheel, its brake torque slows it, its
 // steer angle turns the body (a bicycle model over the signed distance from the unsteered axle to
-// the steered one) and its rpm follows the body's speed; a body on wheels keeps no sideways speed. Physics.Raycast hits box colliders.
+// the steered one) and its rpm follows the body's speed; a body on wheels keeps no sideways speed.
+// Physics.Raycast hits box colliders (unit boxes).
 // The host sends OnCollisionEnter / OnTrigger... messages itself (Host), as the engine would.
 // NavMeshAgent walks straight to its destination.
 using System;
@@ -10,69 +11,60 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+		internal Vector3 origin, direction;
+		internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		internal Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 	public struct RaycastHit
 	{
-		public Vector3 point, normal;
-		public float distance;
+		public Vector3 point;
 		public Collider collider;
-		public Transform transform { get { return rigidbody ? rigidbody.transform : collider ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
+		/// <summary>The hit collider's rigidbody's transform when it has one, else the collider's own.</summary>
+		public Transform transform
+		{
+			get { Rigidbody r = collider ? collider.attachedRigidbody : null; return r ? r.transform : collider ? collider.transform : null; }
+		}
 	}
 	public struct ContactPoint
 	{
-		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
+		public Collider thisCollider;
 	}
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 		public ContactPoint[] contacts = new ContactPoint[0];
 		public Transform transform { get { return gameObject.transform; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; !ReferenceEquals(t, null); t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
 		}
 		/// <summary>Distance along the ray to this collider, or -1.</summary>
-		internal virtual float Intersect(Ray ray, out Vector3 normal) { normal = Vector3.zero; return -1; }
+		internal virtual float Intersect(Ray ray) { return -1; }
 	}
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero, size = Vector3.one;
-		internal override float Intersect(Ray ray, out Vector3 normal)
+		internal override float Intersect(Ray ray)
 		{
-			normal = Vector3.zero;
 			Vector3 o = transform.InverseTransformPoint(ray.origin), d = transform.InverseTransformPoint(ray.origin + ray.direction) - o;
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-			int axis = -1;
 			for (int i = 0; i < 3; i++)
 			{
-				float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
+				float lo = -0.5f, hi = 0.5f;
 				if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo || o[i] > hi) return -1; continue; }
 				float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
 				if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
-				if (t1 > tmin) { tmin = t1; axis = i; }
+				tmin = Math.Max(tmin, t1);
 				tmax = Math.Min(tmax, t2);
 				if (tmin > tmax) return -1;
 			}
 			// a ray that starts inside a collider doesn't hit it, as in Unity
-			if (tmin < 0) return -1;
-			if (axis >= 0) { Vector3 n = Vector3.zero; n[axis] = -Math.Sign(d[axis]); normal = transform.TransformDirection(n).normalized; }
-			return tmin;
+			return tmin < 0 ? -1 : tmin;
 		}
 	}
 
@@ -81,7 +73,6 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
 		public float suspensionDistance = 0.1f;
-		public float mass = 1;
 		public float motorTorque, brakeTorque, steerAngle;
 		public float rpm { get; internal set; }
 		internal Vector3 Forward() { return transform.rotation * Quaternion.Euler(0, steerAngle, 0) * Vector3.forward; }
@@ -93,23 +84,12 @@ namespace UnityEngine
 		public float mass = 1, drag;
 		public bool isKinematic;
 		Vector3 force;
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: force += f; break;
-				case ForceMode.Acceleration: force += f * mass; break;
-				case ForceMode.Impulse: velocity += f / mass; break;
-				default: velocity += f; break;
-			}
-		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+		public void AddForce(Vector3 f) { force += f; }
 
 		internal void Step(float dt)
 		{
 			List<WheelCollider> wheels = new List<WheelCollider>();
-			foreach (WheelCollider w in Physics.All<WheelCollider>()) if (w.enabled && w.attachedRigidbody == this) wheels.Add(w);
+			foreach (WheelCollider w in Physics.All<WheelCollider>()) if (w.attachedRigidbody == this) wheels.Add(w);
 			if (isKinematic || dt <= 0) { force = Vector3.zero; foreach (WheelCollider w in wheels) w.rpm = 0; return; }
 			Vector3 push = force;
 			float brake = 0;
@@ -171,11 +151,7 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, float.PositiveInfinity); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
-		public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h); }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, float.PositiveInfinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Raycast(origin, direction, out h, maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, float.PositiveInfinity); }
-		/// <summary>The nearest enabled collider of an active object within maxDistance.</summary>
+		/// <summary>The nearest collider of an active object within maxDistance.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
@@ -183,13 +159,11 @@ namespace UnityEngine
 			float best = float.PositiveInfinity;
 			foreach (Collider c in All<Collider>())
 			{
-				if (!c.enabled) continue;
-				Vector3 n;
-				float t = c.Intersect(ray, out n);
+				float t = c.Intersect(ray);
 				if (t >= 0 && t <= maxDistance && t < best)
 				{
 					best = t;
-					hitInfo = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = n };
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t) };
 				}
 			}
 			return hitInfo.collider != null;
@@ -199,14 +173,13 @@ namespace UnityEngine
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
-		public bool updateRotation = true, updatePosition = true, isStopped;
+		public bool updateRotation = true, updatePosition = true;
 		Vector3? target;
-		public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
 		public bool SetDestination(Vector3 target) { this.target = target; return true; }
-		public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
+		public float remainingDistance { get { return Vector3.Distance(transform.position, target ?? transform.position); } }
 		internal void Step(float dt)
 		{
-			if (!target.HasValue || isStopped) return;
+			if (!target.HasValue) return;
 			Vector3 p = transform.position, d = target.Value - p;
 			if (updateRotation && new Vector3(d.x, 0, d.z).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(new Vector3(d.x, 0, d.z));
 			if (updatePosition) transform.position = Vector3.MoveTowards(p, target.Value, speed * dt);

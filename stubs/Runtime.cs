@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float timeScale = 1;
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 		internal static void Advance(float dt)
 		{
 			deltaTime = dt * timeScale;
@@ -32,7 +32,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get; internal set; }
+		internal static int loadedLevel;
 		public static bool isEditor { get { return false; } }
 		/// <summary>Scenes, as the build lists them; a load by index uses this order.</summary>
 		internal static readonly string[] levels = {
@@ -52,16 +52,11 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 		static T Get<T>(string key, T def) { object v; return prefs.TryGetValue(key, out v) && v is T ? (T)v : def; }
 		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { prefs[key] = value; }
-		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteAll() { prefs.Clear(); }
+		internal static void DeleteAll() { prefs.Clear(); }
 	}
 
 	/// <summary>
@@ -90,8 +85,6 @@ namespace UnityEngine
 			else if (File.Exists(file + ".prefab")) o = Prefab(Path.GetFileName(path), File.ReadAllLines(file + ".prefab"));
 			return cache[path] = o;
 		}
-		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject go = new GameObject(name, true);
@@ -121,11 +114,8 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Print(message == null ? "Null" : message.ToString()); }
-		public static void LogError(object message) { Host.Print("Error: " + message); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		internal static void LogError(object message) { Host.Print("Error: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	public static class Handheld
@@ -144,9 +134,8 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		internal string className;
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+		internal AndroidJavaObject(string className) { this.className = className; }
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName)
 		{
 			if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return (T)(object)new AndroidJavaObject(className + "." + fieldName);

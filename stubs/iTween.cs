@@ -8,14 +8,7 @@ using System.Collections;
 
 public class iTween : UnityEngine.MonoBehaviour
 {
-	public enum EaseType
-	{
-		easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuart,
-		easeOutQuart, easeInOutQuart, easeInQuint, easeOutQuint, easeInOutQuint, easeInSine, easeOutSine,
-		easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo, easeInCirc, easeOutCirc, easeInOutCirc,
-		linear, spring, easeInBounce, easeOutBounce, easeInOutBounce, easeInBack, easeOutBack, easeInOutBack,
-		easeInElastic, easeOutElastic, easeInOutElastic, punch
-	}
+	public enum EaseType { easeInCirc, easeInOutCubic, easeOutBounce, easeOutCirc, easeOutCubic }
 
 	enum Kind { Move, Fade, Scale }
 	Kind kind;
@@ -53,19 +46,19 @@ public class iTween : UnityEngine.MonoBehaviour
 	{
 		if (kind == Kind.Move) { UnityEngine.Vector3 p = transform.position; return new[] { p.x, p.y, p.z }; }
 		if (kind == Kind.Scale) { UnityEngine.Vector3 s = transform.localScale; return new[] { s.x, s.y, s.z }; }
-		return new[] { guiTexture ? guiTexture.color.a : guiText ? guiText.color.a : renderer ? renderer.material.color.a : 1 };
+		return new[] { guiTexture ? guiTexture.color.a : gameObject.guiText ? gameObject.guiText.color.a : renderer ? renderer.material.color.a : 1 };
 	}
 	void Apply(float[] v)
 	{
 		if (kind == Kind.Move) transform.position = new UnityEngine.Vector3(v[0], v[1], v[2]);
 		else if (kind == Kind.Scale) transform.localScale = new UnityEngine.Vector3(v[0], v[1], v[2]);
 		else if (guiTexture) { UnityEngine.Color c = guiTexture.color; c.a = v[0]; guiTexture.color = c; }
-		else if (guiText) { UnityEngine.Color c = guiText.color; c.a = v[0]; guiText.color = c; }
+		else if (gameObject.guiText) { UnityEngine.Color c = gameObject.guiText.color; c.a = v[0]; gameObject.guiText.color = c; }
 		else if (renderer) { UnityEngine.Color c = renderer.material.color; c.a = v[0]; renderer.material.color = c; }
 	}
 	void Begin()
 	{
-		foreach (iTween other in GetComponents<iTween>())
+		foreach (iTween other in gameObject.GetComponents<iTween>())
 			if (other != this && other.running && other.kind == kind) Destroy(other);
 		running = true;
 		from = Current();
