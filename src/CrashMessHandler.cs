@@ -20,11 +20,11 @@ public class CrashMessHandler : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// crashTextures needs at least two entries, because index 1 is always shown.
+	/// crashTextures needs an entry at index crashNo, which is shown.
 	/// </summary>
 	void ChangeTheNumber()
 	{
-		noGui.texture = crashTextures[1];
+		noGui.texture = crashTextures[crashNo];
 	}
 	
 	/// <summary>

@@ -287,6 +287,7 @@ public class JControlledCar:JCar
                     if (!pausebg.gameObject.activeInHierarchy)
                     {
                         camborder.gameObject.SetActive(true);
+                        rearcamera.gameObject.SetActive(true);
                         camborder.pixelInset = new Rect(-Screen.width / 18, 0, Screen.width / 2.5f, Screen.width / 3.5f);
                     }
                 }

@@ -138,6 +138,11 @@ public class LevelSelectionMe : MonoBehaviour
         "time", .5,
         "delay", 0,
         "easetype", iTween.EaseType.easeOutCubic));  
+    iTween.MoveTo(groups[6].gameObject, iTween.Hash(
+        "x", 1,
+        "time", .5,
+        "delay", 0,
+        "easetype", iTween.EaseType.easeOutCubic));  
     iTween.MoveTo(groups[7].gameObject, iTween.Hash(
         "x", 1,
         "time", .5,

@@ -61,7 +61,7 @@ title.pixelInset = new Rect(0,0,Screen.width/5,Screen.width/19);
 				if (hit.transform.name == "nxt")
 				{
 
-					if (clickCount < 5)
+					if (clickCount < totalBikes-1)
 					{
 						
 					clickCount++;

@@ -46,7 +46,7 @@ public class multi : MonoBehaviour
 			if (touch.phase == TouchPhase.Began)
 			{
 
-				Vector2 touchPos = Input.GetTouch(0).position;
+				Vector2 touchPos = touch.position;
 				// GUI y runs top-down while touch y runs bottom-up.
 				touchPos.y = Screen.height - touchPos.y;
 				if (guiTexture.GetScreenRect().Contains(touch.position))
@@ -82,7 +82,7 @@ public class multi : MonoBehaviour
 
 	void Update()
 	{
-        // No touches clears all three flags; while touching they are only ever set here.
+        // No touches clears all three flags; while touching, a touch that ends on a pedal clears its flag.
         if (Input.touches.Length <= 0)
         {
             isacc = false;
@@ -97,13 +97,16 @@ public class multi : MonoBehaviour
 				RaycastHit hit = new RaycastHit();
 				if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(i).position), out hit)) 
 				{
-					// Acceleration needs a hit on any collider plus an object named Drive in the
-					// scene.
-					if(GameObject.Find("Drive"))
+					// Acceleration needs a hit on the Drive collider.
+					if(hit.collider.name == "Drive")
 					{
 						if (Input.GetTouch(i).phase == TouchPhase.Began)
 						{
 							isacc = true;
+						}
+						else if (Input.GetTouch(i).phase == TouchPhase.Ended)
+						{
+							isacc = false;
 						}
 
 					}
@@ -114,11 +117,15 @@ public class multi : MonoBehaviour
 					{
 						isbrak = true;
 					}
+					else if(Input.GetTouch(i).phase == TouchPhase.Ended)
+					{
+						isbrak = false;
+					}
 				}
-				// Unlike brake, Gear sets reverse on any touch phase.
+				// Unlike brake, Gear sets reverse on any touch phase but the end.
 				if(hit.collider != null && hit.collider.name == "Gear")
 				{
-						isrev = true;
+						isrev = Input.GetTouch(i).phase != TouchPhase.Ended;
 				}
 			}
 

@@ -38,16 +38,20 @@ public class multitouch : MonoBehaviour
 
         if (Ggear.GetScreenRect().Contains(position))
         {
-            // Toggles on every frame a touch rests on the gear button, so holding it flips gearG
-            // repeatedly.
-            if (gearG == false)
+            // Toggles once a press: Released is set only after a frame with no touch on the button.
+            if (Released)
             {
-                gearG = true;
+                if (gearG == false)
+                {
+                    gearG = true;
+                }
+                else if (gearG == true)
+                {
+                    gearG = false;
+                }
+                Released = false;
             }
-            else if (gearG == true)
-            {
-                gearG = false;
-            }
+            BTouchCount++;
         }
         if (rect.Contains(position))
         {
@@ -103,6 +107,7 @@ public class multitouch : MonoBehaviour
         // Reset every frame so they stay true only while touched or held; gearG keeps its value.
         deAccelG = false;
         accelG = false;
+        BTouchCount = 0;
 
         // Lets drive and brake be held together.
         Input.multiTouchEnabled = true;
@@ -115,6 +120,7 @@ public class multitouch : MonoBehaviour
         {
             MovementControl(Input.mousePosition);
         }
+        Released = BTouchCount == 0;
 
         if (Input.GetKey(KeyCode.UpArrow))
         {

@@ -143,7 +143,7 @@ public class newsmoothfollow : MonoBehaviour {
 		
 		
 		text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-		GUI.Label(new Rect(Screen.width/2- 100, Screen.height/20,100,50), text);
+		GUI.Label(new Rect(Screen.width/2- 100, Screen.height/20,100,50), text, fontStyle);
 	}
 	
 	/// <summary>

@@ -82,7 +82,7 @@ namespace UnityEngine
 			return r.Contains(new Vector2(m.x, Screen.height - m.y));
 		}
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(position); }
-		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 	public static class GUIUtility

@@ -83,6 +83,21 @@ public class LevelMendsTests : LevelFixture
 	}
 
 	[Fact]
+	public void GearButtonTogglesOncePerPress()
+	{
+		BuildLevel();
+		Host.Run(2.1f);
+		Host.mousePosition = controls.Ggear.GetScreenRect().center;
+		Host.mouseButton = true;
+		Host.Frames(4);
+		Assert.True(multitouch.gearG);
+		Host.mouseButton = false;
+		Host.Frame();
+		Host.Tap(controls.Ggear);
+		Assert.False(multitouch.gearG);
+	}
+
+	[Fact]
 	public void MultiWheelFollowsADragAndItsPedalsSetTheirFlags()
 	{
 		Camera cam = MainCamera().camera;
@@ -115,11 +130,20 @@ public class LevelMendsTests : LevelFixture
 			Vector2 at = cam.WorldToScreenPoint(new Vector3(2 * i - 2, 0, 10));
 			Host.touches.Add(Host.TouchAt(0, at, i == 2 ? TouchPhase.Moved : TouchPhase.Began));
 			Host.Frame();
-			Assert.True(new[] { multi.isacc, multi.isbrak, multi.isrev }[i]);
+			Assert.Equal(new[] { i == 0, i == 1, i == 2 }, new[] { multi.isacc, multi.isbrak, multi.isrev });
 			Host.touches.Clear();
 			Host.Frame();
 			Assert.False(multi.isacc || multi.isbrak || multi.isrev);
 		}
+		// Letting go of the brake while a finger stays on Drive ends the braking alone.
+		Vector2 drive = cam.WorldToScreenPoint(new Vector3(-2, 0, 10)), brake = cam.WorldToScreenPoint(new Vector3(0, 0, 10));
+		Host.touches.Add(Host.TouchAt(0, drive, TouchPhase.Began));
+		Host.touches.Add(Host.TouchAt(1, brake, TouchPhase.Began));
+		Host.Frame();
+		Host.touches[0] = Host.TouchAt(0, drive, TouchPhase.Stationary);
+		Host.touches[1] = Host.TouchAt(1, brake, TouchPhase.Ended);
+		Host.Frame();
+		Assert.True(multi.isacc && !multi.isbrak);
 		Assert.Empty(Host.exceptions);
 	}
 }

@@ -146,7 +146,7 @@ public class MenuScreenTests : ScreenTest
 		Assert.Equal("Bus1", selectedBikeData.selectedbike);
 	}
 
-	/// <summary>Levels 2p-1 and 2p on page group p, which starts off screen at x 1.</summary>
+	/// <summary>Levels 2p-1 and 2p on page group p; the groups start together at x 0.</summary>
 	static LevelSelectionMe Levels()
 	{
 		LevelSelectionMe s = BuildScreen<LevelSelectionMe>();
@@ -161,7 +161,6 @@ public class MenuScreenTests : ScreenTest
 			s.levels[i].transform.localPosition = new Vector3(i % 2 == 1 ? .05f : .55f, .5f, 0);
 			s.locks[i] = Gui("Lock" + i, 2, 2);
 		}
-		for (int p = 1; p <= 8; p++) s.groups[p].transform.position = new Vector3(1, 0, 0);
 		Host.Run(1f);
 		return s;
 	}
@@ -275,6 +274,18 @@ public class MenuScreenTests : ScreenTest
 			Assert.Equal(xs[i], s.Bikes.transform.position.x);
 			Assert.Equal((int)-xs[i] / 100, SelectCar.clickCount);
 		}
+		// The 3D arrows stop at the last car, index 4 at x -300 when a step is 75.
+		s.increase = 75;
+		Camera cam = Camera.main;
+		Vector2 nxt = cam.WorldToScreenPoint(Make("nxt", typeof(BoxCollider)).transform.position = new Vector3(2, -1, 10));
+		Vector2 back = cam.WorldToScreenPoint(Make("prev", typeof(BoxCollider)).transform.position = new Vector3(-2, -1, 10));
+		foreach (Vector2 tap in new[] { nxt, nxt, nxt, nxt, nxt, back })
+		{
+			Host.Tap(tap);
+			Host.Run(1f);
+			Assert.Equal(-75 * SelectCar.clickCount, s.Bikes.transform.position.x);
+		}
+		Assert.Equal(3, SelectCar.clickCount);
 		Host.Tap(home);
 		Loaded("Menu 1");
 	}
