@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class LevelMendsTests : LevelFixture
+public class LevelControlsTests : LevelFixture
 {
 	static void Manager()
 	{
