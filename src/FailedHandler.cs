@@ -18,7 +18,7 @@ public class FailedHandler : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.gameObject.gameObject.name=="frontcol")
+		if(col.gameObject.name=="frontcol")
 		{
 			GameM.SendMessage("LevelFailed");
 		}

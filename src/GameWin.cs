@@ -20,7 +20,7 @@ public class GameWin : MonoBehaviour
 	}
 	private void GuiTextureSizer(GUITexture GUITextureName, float GUITextureWidth, float GUITextureHeight)
 	{
-		GUITextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (GUITextureWidth / this.GUIPageWidth), (float)Screen.height * (GUITextureHeight / this.GUIPageHeight));
+		GUITextureName.pixelInset = new Rect(0f, 0f, Screen.width * (GUITextureWidth / this.GUIPageWidth), Screen.height * (GUITextureHeight / this.GUIPageHeight));
 	}
 	private void Update()
 	{

@@ -106,7 +106,7 @@ public class settings7seas : MonoBehaviour
 	/// </summary>
 	private void GuiTextureSizer(GUITexture GUITextureName, float GUITextureWidth, float GUITextureHeight)
 	{
-		GUITextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (GUITextureWidth / this.GUIPageWidth), (float)Screen.height * (GUITextureHeight / this.GUIPageHeight));
+		GUITextureName.pixelInset = new Rect(0f, 0f, Screen.width * (GUITextureWidth / this.GUIPageWidth), Screen.height * (GUITextureHeight / this.GUIPageHeight));
 	}
 	private void Update()
 	{
