@@ -18,17 +18,7 @@ public class basemove : MonoBehaviour
 	{
 		if (col.gameObject.name == "front" && !this.triggered)
 		{
-			iTween.MoveTo(this.baseobj, iTween.Hash(new object[]
-			{
-				"y",
-				this.baseobj.transform.position.y + 10f,
-				"time",
-				3,
-				"delay",
-				0,
-				"easetype",
-				"easeIn"
-			}));
+			iTween.MoveTo(this.baseobj, iTween.Hash("y", this.baseobj.transform.position.y + 10f, "time", 3, "delay", 0, "easetype", "easeIn"));
 			this.triggered = true;
 		}
 	}

@@ -195,38 +195,8 @@ public class settings7seas : MonoBehaviour
 	/// </summary>
 	private void MenuIn()
 	{
-		iTween.MoveTo(this.Play_btn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.02800,
-			"time",
-			3,
-			"delay",
-			0,
-			"easetype",
-			iTween.EaseType.easeInOutCubic
-		}));
-		iTween.MoveTo(this.Mg_btn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.02800,
-			"time",
-			1,
-			"delay",
-			0.6,
-			"easetype",
-			iTween.EaseType.easeOutCirc
-		}));
-		iTween.MoveTo(this.Settings_btn.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			0.02800,
-			"time",
-			1,
-			"delay",
-			0.8,
-			"easetype",
-			iTween.EaseType.easeOutCirc
-		}));
+		iTween.MoveTo(this.Play_btn.gameObject, iTween.Hash("y", 0.02800, "time", 3, "delay", 0, "easetype", iTween.EaseType.easeInOutCubic));
+		iTween.MoveTo(this.Mg_btn.gameObject, iTween.Hash("y", 0.02800, "time", 1, "delay", 0.6, "easetype", iTween.EaseType.easeOutCirc));
+		iTween.MoveTo(this.Settings_btn.gameObject, iTween.Hash("y", 0.02800, "time", 1, "delay", 0.8, "easetype", iTween.EaseType.easeOutCirc));
 	}
 }
