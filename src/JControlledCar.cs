@@ -132,8 +132,7 @@ public class JControlledCar:JCar
         levelname = Application.loadedLevelName;
         // Substring(5) drops the five-character LEVEL prefix, so LEVEL3 gives 3, and int.Parse
         // throws if the rest is not a number.
-        string levelString = levelname.Substring(5);
-        currentlevel = int.Parse(levelString);
+        currentlevel = int.Parse(levelname.Substring(5));
        
         // HelpPop and instructions are only looked up on level 1. MovementControl checks the same
         // level before touching HelpPop.

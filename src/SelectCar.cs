@@ -43,11 +43,6 @@ title.pixelInset = new Rect(0,0,Screen.width/5,Screen.width/19);
 		
 		
 		bg1 = GameObject.Find("bgcube").transform;
-		float scalex,scaley;
-		scalex = bg1.transform.localScale.x;
-		scaley = bg1.transform.localScale.y;
-		scalex = Screen.width;
-		scaley = Screen.height;
 	}
 	
 	

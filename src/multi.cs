@@ -68,9 +68,8 @@ public class multi : MonoBehaviour
 			else if (touch.phase == TouchPhase.Ended)
 			{
 
-				float temp = 0.1f;
 				// On release the wheel snaps back to 0.1 degrees, nearly straight.
-				angle = temp;
+				angle = 0.1f;
 				rotating = false;
 			}
 			Matrix4x4 matrixBackup = GUI.matrix;
