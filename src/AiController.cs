@@ -33,7 +33,7 @@ public class AiController : MonoBehaviour {
     /// <summary>
     /// Its Idle, Walk and Sit bools are set from charState on every frame.
     /// </summary>
-    Animator a;
+    Animator animator;
 
     public  int lastPointNo;
     public int lastExitPoint;
@@ -54,7 +54,7 @@ public class AiController : MonoBehaviour {
     
     void Start()
     {
-        a = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         workType = Worktype.idle;
 
        
@@ -297,22 +297,22 @@ public class AiController : MonoBehaviour {
 
        if (charState == StateType.idle)
         {
-            a.SetBool("Idle", true);
-            a.SetBool("Walk", false);
-            a.SetBool("Sit", false);
+            animator.SetBool("Idle", true);
+            animator.SetBool("Walk", false);
+            animator.SetBool("Sit", false);
 
         }
        if (charState == StateType.walk)
        {
-           a.SetBool("Idle", false);
-           a.SetBool("Walk", true);
-           a.SetBool("Sit", false);
+           animator.SetBool("Idle", false);
+           animator.SetBool("Walk", true);
+           animator.SetBool("Sit", false);
        }
        if (charState == StateType.sit)
        {
-           a.SetBool("Sit", true);
-           a.SetBool("Idle", false);
-           a.SetBool("Walk", false);
+           animator.SetBool("Sit", true);
+           animator.SetBool("Idle", false);
+           animator.SetBool("Walk", false);
        }
 
         #endregion

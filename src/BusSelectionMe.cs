@@ -57,13 +57,13 @@ public class BusSelectionMe : MonoBehaviour
 	{
 		if(GameObject.Find("BgSound(Clone)")==null)
 		{
-			GameObject font=Instantiate (Resources.Load ("BgSound")) as GameObject;
-			font.transform.position = Camera.main.transform.position;
+			GameObject bgSound=Instantiate (Resources.Load ("BgSound")) as GameObject;
+			bgSound.transform.position = Camera.main.transform.position;
 		}
 		else
 		{
-			GameObject font=GameObject.Find ("BgSound(Clone)");
-			font.transform.position = Camera.main.transform.position;
+			GameObject bgSound=GameObject.Find ("BgSound(Clone)");
+			bgSound.transform.position = Camera.main.transform.position;
 		}
 	}
 	

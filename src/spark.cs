@@ -4,12 +4,12 @@ public class spark : MonoBehaviour {
 	
 	// Use this for initialization
 	GameObject parent;	
-	int n;
+	int childCount;
 	
 	void Start () {
 		parent = GameObject.Find("truck");
 		// Children of "truck" are counted once here, so ones added later are not included.
-		n = parent.transform.childCount;
+		childCount = parent.transform.childCount;
 	}
 	
 	// Update is called once per frame
@@ -19,7 +19,7 @@ public class spark : MonoBehaviour {
 	
 	void OnCollisionEnter (Collision col)
 	{
-		for(int i=0; i < n; i++ )
+		for(int i=0; i < childCount; i++ )
 		{
 			
 		}
