@@ -165,7 +165,7 @@ public class BusSelectionMe : MonoBehaviour
 			clickTexture=nextGui;
 			clickTexture.color=clickColor;
 			// Clamp at bus 5. The tint still applies at the end.
-			if(busIndex<(5))
+			if(busIndex<5)
 			{
 				AudioSource.PlayClipAtPoint (Resources.Load("sfx2")as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 				busIndex++;
@@ -176,7 +176,7 @@ public class BusSelectionMe : MonoBehaviour
 		{
 			clickTexture=preGui;
 			clickTexture.color=clickColor;
-			if(busIndex>(1))
+			if(busIndex>1)
 			{
 				AudioSource.PlayClipAtPoint (Resources.Load("sfx2")as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 				busIndex--;

@@ -8,7 +8,7 @@ public class CrackHandler : MonoBehaviour
 	void Start ()
 	{
 		// The full reference size, so the crack covers the whole screen.
-		GuiTextureSizer( GetComponent<GUITexture>(), 1280.0f, 800.0f);
+		GuiTextureSizer( GetComponent<GUITexture>(), buildTexPageWidth, buildTexPageHeight);
 		// Fades out over 1.5 s. Destroy at 2.5 s leaves the fade time to finish.
 		iTween.FadeTo(this.gameObject,iTween.Hash("alpha", 0,"time", 1.5,"delay", 0,"easetype", iTween.EaseType.easeInCirc));
 		Destroy(this.gameObject,2.5f);
