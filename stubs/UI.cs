@@ -1,4 +1,5 @@
-// Stand-in for the UnityEngine.UI namespace, which wheelalign names in a using and uses nothing of.
+// Stand-in for the UnityEngine.UI namespace, which Rotate, Sounds_Script, Testing_Menu and
+// wheelalign name in a using and use nothing of.
 namespace UnityEngine.UI
 {
 	internal static class Placeholder { }
