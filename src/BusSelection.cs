@@ -125,27 +125,27 @@ public class BusSelection : MonoBehaviour
 		if (this.Back_Btn.GetScreenRect().Contains(position))
 		{
 			Application.LoadLevel("Menu 1");
-			MonoBehaviour.print("HomeBtn Pressed");
+			print("HomeBtn Pressed");
 		}
 		if (this.Next_Btn.GetScreenRect().Contains(position))
 		{
 			if (this.BusCount < 5)
 			{
 				this.BusCount++;
-				MonoBehaviour.print("BusCount :" + this.BusCount);
+				print("BusCount :" + this.BusCount);
 				this.BussCounting();
 			}
-			MonoBehaviour.print("NextBtn Pressed");
+			print("NextBtn Pressed");
 		}
 		if (this.Prev_Btn.GetScreenRect().Contains(position))
 		{
-			MonoBehaviour.print("PrevBtn Pressed");
+			print("PrevBtn Pressed");
 			// Can lower BusCount to 0; Update clamps it back to 1 on the next frame, and
 			// BussCounting handles no case for 0.
 			if (this.BusCount > 0)
 			{
 				this.BusCount--;
-				MonoBehaviour.print("BusCount :" + this.BusCount);
+				print("BusCount :" + this.BusCount);
 				this.BussCounting();
 			}
 		}
@@ -159,7 +159,7 @@ public class BusSelection : MonoBehaviour
 				selectedBikeData.selectedbike = "Bus1";
 				Loading.levelName = "LEVELSELECTION";
 				Application.LoadLevel("Loading");
-				MonoBehaviour.print("Truck 1 Selected");
+				print("Truck 1 Selected");
 			}
 			if (this.hit.transform.name == "Bus_2")
 			{
@@ -170,7 +170,7 @@ public class BusSelection : MonoBehaviour
 					selectedBikeData.selectedbike = "Bus2";
 					Loading.levelName = "LEVELSELECTION";
 					Application.LoadLevel("Loading");
-					MonoBehaviour.print("Truck 1 Selected");
+					print("Truck 1 Selected");
 				}
 				else
 				{
@@ -184,7 +184,7 @@ public class BusSelection : MonoBehaviour
 					selectedBikeData.selectedbike = "Bus3";
 					Loading.levelName = "LEVELSELECTION";
 					Application.LoadLevel("Loading");
-					MonoBehaviour.print("Truck 1 Selected");
+					print("Truck 1 Selected");
 				}
 				else
 				{
@@ -198,7 +198,7 @@ public class BusSelection : MonoBehaviour
 					selectedBikeData.selectedbike = "Bus4";
 					Loading.levelName = "LEVELSELECTION";
 					Application.LoadLevel("Loading");
-					MonoBehaviour.print("Truck 1 Selected");
+					print("Truck 1 Selected");
 				}
 				else
 				{
@@ -212,7 +212,7 @@ public class BusSelection : MonoBehaviour
 					selectedBikeData.selectedbike = "Bus5";
 					Loading.levelName = "LEVELSELECTION";
 					Application.LoadLevel("Loading");
-					MonoBehaviour.print("Truck 1 Selected");
+					print("Truck 1 Selected");
 				}
 				else
 				{

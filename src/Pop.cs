@@ -19,7 +19,7 @@ public class Pop : MonoBehaviour
 			{
 				this.intTimer = this.AnimationSpeed;
 				this.offset += 0.125f;
-				base.renderer.material.mainTextureOffset = new Vector2(this.offset, base.renderer.material.mainTextureOffset.y);
+				renderer.material.mainTextureOffset = new Vector2(this.offset, renderer.material.mainTextureOffset.y);
 			}
 		}
 	}

@@ -25,9 +25,9 @@ public class WayPointsScript_R : MonoBehaviour
 	{
 		WayPointsScript_R.myScript = this;
 		// Stays disabled, so it does not move, until OnTriggerS enables it.
-		base.enabled = false;
-		base.StartCoroutine(this.wait());
-		this._transform = base.transform;
+		enabled = false;
+		StartCoroutine(this.wait());
+		this._transform = transform;
 		this.targetwaypoint = 0;
 		WayPointsScript_R.tyrestop = false;
 		this.isstart = false;
@@ -35,7 +35,7 @@ public class WayPointsScript_R : MonoBehaviour
 	private void StopThis()
 	{
 		this.stopthis = true;
-		base.Invoke("StartAgain", 5f);
+		Invoke("StartAgain", 5f);
 	}
 	private void StartAgain()
 	{
@@ -43,8 +43,8 @@ public class WayPointsScript_R : MonoBehaviour
 	}
 	public void OnTriggerS()
 	{
-		base.enabled = true;
-		MonoBehaviour.print("OnTriggerS:" + base.name);
+		enabled = true;
+		print("OnTriggerS:" + name);
 	}
 	private IEnumerator StartAfterSomeSeconds()
 	{
@@ -57,16 +57,16 @@ public class WayPointsScript_R : MonoBehaviour
 	}
 	private void Update()
 	{
-		Vector3 direction = base.transform.TransformDirection(Vector3.forward) * 25f;
-		Vector3 origin = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + 1.25f);
-		Vector3 origin2 = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 1.5f);
-		Debug.DrawRay(base.transform.position, direction, Color.green);
+		Vector3 direction = transform.TransformDirection(Vector3.forward) * 25f;
+		Vector3 origin = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1.25f);
+		Vector3 origin2 = new Vector3(transform.position.x, transform.position.y, transform.position.z - 1.5f);
+		Debug.DrawRay(transform.position, direction, Color.green);
 		Debug.DrawRay(origin2, direction, Color.red);
 		Debug.DrawRay(origin, direction, Color.yellow);
 		RaycastHit raycastHit;
 		// Three parallel rays 25 units long, the middle one and two offset by +1.25 and -1.5 on
 		// world z, look for the player.
-		if (Physics.Raycast(base.transform.position, direction, out raycastHit, 25f) || Physics.Raycast(origin, direction, out raycastHit, 25f) || Physics.Raycast(origin2, direction, out raycastHit, 25f))
+		if (Physics.Raycast(transform.position, direction, out raycastHit, 25f) || Physics.Raycast(origin, direction, out raycastHit, 25f) || Physics.Raycast(origin2, direction, out raycastHit, 25f))
 		{
 			if (raycastHit.transform.name == "truck" || raycastHit.transform.name == "truckCol")
 			{
@@ -78,7 +78,7 @@ public class WayPointsScript_R : MonoBehaviour
 		{
 			// Starts a new coroutine on each clear frame while stopped; each one waits 8 seconds
 			// only if isInProgress is still set.
-			base.StartCoroutine(this.StartAfterSomeSeconds());
+			StartCoroutine(this.StartAfterSomeSeconds());
 		}
 		if (!this.stopthis && this.waypoints[this.targetwaypoint])
 		{
@@ -92,18 +92,18 @@ public class WayPointsScript_R : MonoBehaviour
 					this.targetwaypoint = 0;
 					if (!this.loop)
 					{
-						base.enabled = false;
+						enabled = false;
 					}
 				}
 			}
 			if (this.waypoints[this.targetwaypoint])
 			{
 				this._transform.position = Vector3.MoveTowards(this._transform.position, this.waypoints[this.targetwaypoint].position, Time.deltaTime * this.speed);
-				base.transform.LookAt(this.waypoints[this.targetwaypoint]);
+				transform.LookAt(this.waypoints[this.targetwaypoint]);
 			}
 			if (this.waypoints[this.waypoints.Length - 1] && this._transform.position == this.waypoints[this.waypoints.Length - 1].position)
 			{
-				MonoBehaviour.print("destination");
+				print("destination");
 			}
 		}
 	}

@@ -6,6 +6,6 @@ public class accelerometet : MonoBehaviour
 {
 	private void Update()
 	{
-		base.transform.Translate(Input.acceleration.x, 0f, -Input.acceleration.z);
+		transform.Translate(Input.acceleration.x, 0f, -Input.acceleration.z);
 	}
 }

@@ -9,6 +9,6 @@ public class arrowrotate : MonoBehaviour
 	}
 	private void Update()
 	{
-		base.transform.Rotate(0f, 5f, 0f);
+		transform.Rotate(0f, 5f, 0f);
 	}
 }

@@ -16,7 +16,7 @@ public class backcheck : MonoBehaviour
 	{
 		if (col.gameObject.name == "back")
 		{
-			backcheck.isback = base.gameObject.name;
+			backcheck.isback = gameObject.name;
 		}
 	}
 	private void OnTriggerExit(Collider col)

@@ -14,9 +14,9 @@ public class backlight : MonoBehaviour
 	{
 		if (multitouch.deAccelG)
 		{
-			base.transform.renderer.material.mainTexture = (Resources.Load("colors/f11") as Texture2D);
+			transform.renderer.material.mainTexture = (Resources.Load("colors/f11") as Texture2D);
 			return;
 		}
-		base.transform.renderer.material.mainTexture = (Resources.Load("colors/451") as Texture2D);
+		transform.renderer.material.mainTexture = (Resources.Load("colors/451") as Texture2D);
 	}
 }

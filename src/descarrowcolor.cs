@@ -20,18 +20,18 @@ public class descarrowcolor : MonoBehaviour
 		{
 			this.shader1 = Shader.Find("Self-Illumin/Diffuse");
 		}
-		base.renderer.material.shader = this.shader1;
-		base.renderer.material.mainTexture = this.before;
+		renderer.material.shader = this.shader1;
+		renderer.material.mainTexture = this.before;
 	}
 	private void Update()
 	{
 		if (JControlledCar.levelcomplete)
 		{
-			base.renderer.material.mainTexture = this.after;
+			renderer.material.mainTexture = this.after;
 		}
 		else
 		{
-			base.renderer.material.mainTexture = this.before;
+			renderer.material.mainTexture = this.before;
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class frontcheck : MonoBehaviour
 	{
 		if (col.gameObject.name == "front")
 		{
-			frontcheck.isfront = base.gameObject.name;
+			frontcheck.isfront = gameObject.name;
 		}
 	}
 	private void OnTriggerExit(Collider col)

@@ -132,7 +132,7 @@ public class settings7seas : MonoBehaviour
 		{
 			this.clickTexture = this.Play_btn;
 			this.clickTexture.color = this.clickColor;
-			MonoBehaviour.print("home button Pressed");
+			print("home button Pressed");
 			Application.LoadLevel("main menu");
 		}
 		// Selecting a mode recolours all three steering buttons so exactly one stays highlighted.
@@ -142,7 +142,7 @@ public class settings7seas : MonoBehaviour
 			this.arrows.color = this.defaultColor;
 			this.Tilt.color = this.clickColor;
 			settings7seas.controltype = "Tilt";
-			MonoBehaviour.print("tilt pressed");
+			print("tilt pressed");
 		}
 		if (this.arrows.GetScreenRect().Contains(position))
 		{
@@ -163,13 +163,13 @@ public class settings7seas : MonoBehaviour
 		{
 			this.clickTexture = this.Mg_btn;
 			this.clickTexture.color = this.clickColor;
-			MonoBehaviour.print("more Btn Is Pressed");
+			print("more Btn Is Pressed");
 		}
 		if (this.Store_btn.GetScreenRect().Contains(position))
 		{
 			this.clickTexture = this.Store_btn;
 			this.clickTexture.color = this.clickColor;
-			MonoBehaviour.print("Store_btn Is Pressed");
+			print("Store_btn Is Pressed");
 			Application.LoadLevel("Store");
 		}
 		// Mg_btn is tested twice; this second test is the one that opens more games.
