@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 /// <summary>
 /// Bus picker: Next and Prev move the camera between five bus viewpoints, and tapping a bus model

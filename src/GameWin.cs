@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 /// <summary>
 /// Win screen; its only input is the home button.

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 /// <summary>
 /// Settings screen where the player picks one of three steering modes; the choice lives in the
